@@ -8,445 +8,445 @@ internal partial class Module1
 {
 	// ==========================================================================
 	// attribute access by id
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetRealAttribute(API.InherentApi* session, sbyte* repCapIdentifier, UtilityApi.IviAttrId attributeId, double value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetInt64Attribute(API.InherentApi* session, sbyte* repCapIdentifier, UtilityApi.IviAttrId attributeId, long value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetInt32Attribute(API.InherentApi* session, sbyte* repCapIdentifier, UtilityApi.IviAttrId attributeId, int value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetUInt16Attribute(API.InherentApi* session, sbyte* repCapIdentifier, UtilityApi.IviAttrId attributeId, ushort value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetStringAttribute(API.InherentApi* session, sbyte* repCapIdentifier, UtilityApi.IviAttrId attributeId, StdLib.BasicString* value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetStringAttribute(API.InherentApi* session, sbyte* repCapIdentifier, UtilityApi.IviAttrId attributeId, StdLib.BasicString* value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetRealAttribute(API.InherentApi* session, sbyte* repCapIdentifier, UtilityApi.IviAttrId attributeId, double* value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetInt64Attribute(API.InherentApi* session, sbyte* repCapIdentifier, UtilityApi.IviAttrId attributeId, long* value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetInt32Attribute(API.InherentApi* session, sbyte* repCapIdentifier, UtilityApi.IviAttrId attributeId, int* value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetUInt16Attribute(API.InherentApi* session, sbyte* repCapIdentifier, UtilityApi.IviAttrId attributeId, ushort* value);
 
 	// ==========================================================================
 	// waveform acquisition
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ReadDigitizerWaveformLong(API.DigitizerApi* digitizer, sbyte* channel, long firstRecord, long numRecords, long offsetWithinRecord, long numPointsPerRecord, long arraySize, double* waveformArray, long* actualRecords, long* actualPoints, long* firstValidPoint, double* initialXOffset, double* initialXTimeSeconds, double* initialXTimeFraction, double* xIncrement);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ReadDigitizerWaveformInt(API.DigitizerApi* digitizer, sbyte* channel, long firstRecord, long numRecords, long offsetWithinRecord, long numPointsPerRecord, long arraySize, int* waveformArray, long* actualRecords, long* actualPoints, long* firstValidPoint, double* initialXOffset, double* initialXTimeSeconds, double* initialXTimeFraction, double* xIncrement, double* scaleFactor, double* scaleOffset);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ReadDigitizerWaveformShort(API.DigitizerApi* digitizer, sbyte* channel, long firstRecord, long numRecords, long offsetWithinRecord, long numPointsPerRecord, long arraySize, short* waveformArray, long* actualRecords, long* actualPoints, long* firstValidPoint, double* initialXOffset, double* initialXTimeSeconds, double* initialXTimeFraction, double* xIncrement, double* scaleFactor, double* scaleOffset);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ReadDigitizerWaveformByte(API.DigitizerApi* digitizer, sbyte* channel, long firstRecord, long numRecords, long offsetWithinRecord, long numPointsPerRecord, long arraySize, sbyte* waveformArray, long* actualRecords, long* actualPoints, long* firstValidPoint, double* initialXOffset, double* initialXTimeSeconds, double* initialXTimeFraction, double* xIncrement, double* scaleFactor, double* scaleOffset);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int FetchDigitizerRecordDouble(API.DigitizerApi* digitizer, sbyte* channel, long firstRecord, long numRecords, long offsetWithinRecord, long numPointsPerRecord, long arraySize, double* waveformArray, int* flagArray, long* actualRecords, long* actualPoints, long* firstValidPoint, double* initialXOffset, double* initialXTimeSeconds, double* initialXTimeFraction, double* xIncrement, int* flags);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int FetchDigitizerRecordInt(API.DigitizerApi* digitizer, sbyte* channel, long firstRecord, long numRecords, long offsetWithinRecord, long numPointsPerRecord, long arraySize, int* waveformArray, int* flagArray, long* actualRecords, long* actualPoints, long* firstValidPoint, double* initialXOffset, double* initialXTimeSeconds, double* initialXTimeFraction, double* xIncrement, double* scaleFactor, double* scaleOffset, int* flags);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int FetchDigitizerSegment(API.DigitizerApi* digitizer, sbyte* channel, int maxTimeMilliseconds, long arraySize, double* waveformArray, long* actualPoints, long* firstValidPoint, double* initialXOffset, double* initialXTimeSeconds, double* initialXTimeFraction, double* xIncrement);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int FetchDigitizerSegmentInt(API.DigitizerApi* digitizer, sbyte* channel, int maxTimeMilliseconds, long arraySize, int* waveformArray, long* actualPoints, long* firstValidPoint, double* initialXOffset, double* initialXTimeSeconds, double* initialXTimeFraction, double* xIncrement, double* scaleFactor, double* scaleOffset);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int FetchDigitizerSegmentShort(API.DigitizerApi* digitizer, sbyte* channel, int maxTimeMilliseconds, long arraySize, short* waveformArray, long* actualPoints, long* firstValidPoint, double* initialXOffset, double* initialXTimeSeconds, double* initialXTimeFraction, double* xIncrement, double* scaleFactor, double* scaleOffset);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int FetchDigitizerSegmentByte(API.DigitizerApi* digitizer, sbyte* channel, int maxTimeMilliseconds, long arraySize, sbyte* waveformArray, long* actualPoints, long* firstValidPoint, double* initialXOffset, double* initialXTimeSeconds, double* initialXTimeFraction, double* xIncrement, double* scaleFactor, double* scaleOffset);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ReadDigitizerTimes(API.DigitizerApi* digitizer, sbyte* channel, long arraySize, double* waveformArray, long* actualPoints, long* firstValidPoint, double* initialXOffset, double* initialXTimeSeconds, double* initialXTimeFraction, double* xIncrement);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ReadDigitizerCounts(API.DigitizerApi* digitizer, sbyte* channel, long arraySize, int* waveformArray, long* actualPoints, long* firstValidPoint, double* initialXOffset, double* initialXTimeSeconds, double* initialXTimeFraction, double* xIncrement, double* scaleFactor, double* scaleOffset);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ReadDigitizerShorts(API.DigitizerApi* digitizer, sbyte* channel, long arraySize, short* waveformArray, long* actualPoints, long* firstValidPoint, double* initialXOffset, double* initialXTimeSeconds, double* initialXTimeFraction, double* xIncrement, double* scaleFactor, double* scaleOffset);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ReadDigitizerBytes(API.DigitizerApi* digitizer, sbyte* channel, long arraySize, sbyte* waveformArray, long* actualPoints, long* firstValidPoint, double* initialXOffset, double* initialXTimeSeconds, double* initialXTimeFraction, double* xIncrement, double* scaleFactor, double* scaleOffset);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ReadDigitizerIntRecord(API.DigitizerApi* digitizer, sbyte* channel, long firstRecord, long numRecords, long offsetWithinRecord, long numPointsPerRecord, long arraySize, int* waveformArray, long* actualRecords, long* actualPoints, long* firstValidPoint, double* initialXOffset, double* initialXTimeSeconds, double* initialXTimeFraction, double* xIncrement, double* scaleFactor, double* scaleOffset, int* flags);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ReadDigitizerShortRecord(API.DigitizerApi* digitizer, sbyte* channel, long firstRecord, long numRecords, long offsetWithinRecord, long numPointsPerRecord, long arraySize, short* waveformArray, long* actualRecords, long* actualPoints, long* firstValidPoint, double* initialXOffset, double* initialXTimeSeconds, double* initialXTimeFraction, double* xIncrement, double* scaleFactor, double* scaleOffset, int* flags);
 
 	// ==========================================================================
 	// error handling
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ThrowIfFailed(StdLib.BasicString* message, StdLib.exception* error, sbyte* fileName, int line, sbyte* functionName);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe UtilityApi.IviErrorFunctionNotSupported* GetFunctionNotSupportedError(UtilityApi.IviErrorFunctionNotSupported* error, StdLib.BasicString* message);
 
 	// ==========================================================================
 	// session and instrument control
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int InitializeSession(API.InherentApi* session, int mode, sbyte* options);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CloseSession(API.InherentApi* session);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ResetSession(API.InherentApi* session);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ArmDigitizer(API.DigitizerApi* digitizer);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int StartDigitizer(API.DigitizerApi* digitizer);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int StopDigitizer(API.DigitizerApi* digitizer);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ConfigureChannel(API.InherentApi* session, sbyte* name, sbyte* value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetRealValue(API.InherentApi* session, sbyte* name, double value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetIntValue(API.InherentApi* session, sbyte* name, int value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetUShortValue(API.InherentApi* session, sbyte* name, ushort value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetRealValue(API.InherentApi* session, sbyte* name, int index, double* value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetIntValue(API.InherentApi* session, sbyte* name, int index, int* value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetShortValue(API.InherentApi* session, sbyte* name, int index, short* value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetRealByName(API.InherentApi* session, sbyte* name, double* value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetUShortByName(API.InherentApi* session, sbyte* name, ushort* value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetStringValue(API.InherentApi* session, sbyte* name, int size, sbyte* value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetRealWithStatus(API.InherentApi* session, sbyte* name, int index, double* value, int* status);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetIntByName(API.InherentApi* session, sbyte* name, int* value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetShortWithStatus(API.InherentApi* session, sbyte* name, int index, short* value, int* status);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetIntWithStatus(API.InherentApi* session, sbyte* name, int index, int* value, int* status);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetIntCount(API.InherentApi* session, sbyte* name, int* count);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int QueryMeasurement(API.InherentApi* session, int kind, ulong address, long size, int* result);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetUIntValue(API.InherentApi* session, int kind, ulong address, uint value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetUIntValue(API.InherentApi* session, int kind, ulong address, uint* value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ReadMeasurementBuffer(API.InherentApi* session, int kind, ulong address, long count, long bufferSize, int* buffer, long* actualCount, long* firstValid);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetDigitizerStatus(API.DigitizerApi* digitizer, ushort* status);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int InitDigitizer(API.DigitizerApi* digitizer);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetDigitizerName(API.DigitizerApi* digitizer, sbyte* name);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetDigitizerMode(API.DigitizerApi* digitizer, sbyte* mode);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void SetFdkLevel(API.FdkApi* fdk, int level, int value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ResetFdk(API.FdkApi* fdk);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void SetFdkMode(API.FdkApi* fdk, int mode);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void CommitFdk(API.FdkApi* fdk);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void SetFdkChannel(API.FdkApi* fdk, int channel);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetFdkChannel(API.FdkApi* fdk, int channel);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetDigitizerState(API.DigitizerApi* digitizer);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetDigitizerCount(API.DigitizerApi* digitizer);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SelectDigitizer(API.DigitizerApi* digitizer, int index);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ReadDigitizerTrigger(API.DigitizerApi* digitizer, int source, long first, long count, long size, long* result);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ClearDigitizer(API.DigitizerApi* digitizer);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ReadDigitizerErrors(API.DigitizerApi* digitizer);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ReadDigitizerInfo(API.DigitizerApi* digitizer);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetSimulationMode(API.InherentApi* session, [MarshalAs(UnmanagedType.U1)] bool enabled);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ReadSessionName(StdLib.FundamentalDriverPtr* driver, StdLib.BasicString* name);
 
 	// ==========================================================================
 	// fundamental driver helpers
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void FetchFdkShorts(API.FdkApi* fdk, sbyte* repCap, int count, int size, short* values);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void FetchFdkBytes(API.FdkApi* fdk, sbyte* repCap, int count, int size, sbyte* values);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void SetFdkLong(API.FdkApi* fdk, sbyte* name, long value, int type);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void FetchFdkRecord(API.FdkApi* fdk, sbyte* repCap, int type, long first, long count, int* result);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CheckFdkValue(API.FdkApi* fdk, sbyte* name, long value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void FetchFdkTimes(API.FdkApi* fdk, sbyte* repCap, int type, long first, long count, long size, int* values, long* waveformSize, long* timestampSize);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ClearFdkChannel(API.FdkApi* fdk, sbyte* repCap);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CheckChannelName(API.InherentApi* session, sbyte* repCapName, sbyte* cachedName);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void FetchFdkCounts(API.FdkApi* fdk, sbyte* repCap, int type, int* counts, int size, sbyte* delimiter);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void FetchFdkTimestamps(API.FdkApi* fdk, sbyte* repCap, int type, long* waveformSize, long* timestampSize);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void SetFdkRange(API.FdkApi* fdk, sbyte* name, int type, long minimum, long maximum);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe StdLib.BasicString* BuildSessionString(API.InherentApi* session, StdLib.BasicString* master, StdLib.BasicString* queried, StdLib.BasicString* output, int mixedMode);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CompareSessionStrings(API.InherentApi* session, StdLib.BasicString* left, StdLib.BasicString* right);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe sbyte* GetAttributeName(UtilityApi.IviAttrId* attributeId);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetUIntAttribute(API.InherentApi* session, sbyte* repCapIdentifier, UtilityApi.IviAttrId attributeId, uint value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetUIntAttribute(API.InherentApi* session, sbyte* repCapIdentifier, UtilityApi.IviAttrId attributeId, uint* value);
 
 	// ==========================================================================
 	// attribute access by name
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ConfigureNamedChannel(API.InherentApi* session, sbyte* channel, sbyte* name, sbyte* value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetRealNamed(API.InherentApi* session, sbyte* channel, sbyte* name, double value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetIntNamed(API.InherentApi* session, sbyte* channel, sbyte* name, int value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetUShortNamed(API.InherentApi* session, sbyte* channel, sbyte* name, ushort value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetStringNamed(API.InherentApi* session, sbyte* channel, sbyte* name, int size, sbyte* value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetRealNamed(API.InherentApi* session, sbyte* channel, sbyte* name, double* value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetIntNamed(API.InherentApi* session, sbyte* channel, sbyte* name, int* value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetUShortNamed(API.InherentApi* session, sbyte* channel, sbyte* name, ushort* value);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ClearChannel(API.InherentApi* session, sbyte* channel);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int LockChannel(API.InherentApi* session, sbyte* channel, sbyte* name);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int UnlockChannel(API.InherentApi* session, sbyte* channel, sbyte* name);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CheckChannelState(API.InherentApi* session, sbyte* channel);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ExportChannel(API.InherentApi* session, sbyte* channel, sbyte* name);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ImportChannel(API.InherentApi* session, sbyte* channel, sbyte* name);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int EnableChannel(API.InherentApi* session, sbyte* channel);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int DisableChannel(API.InherentApi* session, sbyte* channel);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ReadDigitizerRange(API.DigitizerApi* digitizer, sbyte* channel, long first, long count, int* values, long* actualRecords, long* actualPoints, long* firstValidPoint);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ConfigureDigitizerChannel(API.DigitizerApi* digitizer, sbyte* channel, sbyte* name);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int EnableDigitizerChannel(API.DigitizerApi* digitizer, sbyte* channel);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeLibrary)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int DisableDigitizerChannel(API.DigitizerApi* digitizer, sbyte* channel);
 

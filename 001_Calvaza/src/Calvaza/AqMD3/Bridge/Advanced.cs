@@ -439,7 +439,7 @@ namespace Calvaza.AqMD3.Bridge
         }
     }
 	
-	internal class PrivateCalibrationStep : RepCap, IPrivateCalibrationStep
+	internal partial class PrivateCalibrationStep : RepCap, IPrivateCalibrationStep
     {
         public bool Enabled
         {
@@ -516,7 +516,7 @@ namespace Calvaza.AqMD3.Bridge
         }
     }
     
-    internal class PrivateStore : RepCap, IPrivateStore
+    internal partial class PrivateStore : RepCap, IPrivateStore
     {
         public string BarCode
         {
@@ -592,7 +592,7 @@ namespace Calvaza.AqMD3.Bridge
     }
 
     [System.Reflection.DefaultMember ("Item")]
-    internal class PrivateStoreCollection : RepCapCollection<PrivateStore, IPrivateStore>, IPrivateStoreCollection, IPrivateStoresEepromModuleGeneration
+    internal partial class PrivateStoreCollection : RepCapCollection<PrivateStore, IPrivateStore>, IPrivateStoreCollection, IPrivateStoresEepromModuleGeneration
     {
         public PrivateStoreCollection(Instrument root) :
                 base(root, "PrivateStore")

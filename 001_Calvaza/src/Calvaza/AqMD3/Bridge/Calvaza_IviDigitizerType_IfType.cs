@@ -1,4 +1,5 @@
 using System;
+using AqMD3CommonTypes;
 
 namespace Calvaza.AqMD3.Bridge
 {

@@ -2,6 +2,21 @@ namespace Calvaza.AqMD3.Bridge
 {
 	#region Enums
 
+	public enum CalibrationEqualization
+	{
+		Off = 0,
+		Custom = 1,
+		SmoothRollOff = 2,
+		SharpRollOff = 3,
+	}
+
+	public enum DataLock
+	{
+		Unlocked = 0,
+		Armed = 1,
+		Locked = 2,
+	}
+
 	public enum LogicDeviceCore
 	{
 		/// <summary>

@@ -4,7 +4,7 @@ namespace Calvaza.AqMD3.Bridge
     /// This is the common base for the instrument and its child nodes, and it gives access to the
     /// native API tables and to the name used for native calls.
     /// </summary>
-    public abstract class Node
+    public abstract partial class Node
     {
         /// <summary>Gets the parent instrument.</summary>
         internal abstract Instrument Root { get; }

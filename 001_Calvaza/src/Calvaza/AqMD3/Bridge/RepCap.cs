@@ -6,7 +6,7 @@ namespace Calvaza.AqMD3.Bridge
     /// A repeated capability instance keeps both a managed copy and a native copy of its short name
     /// and its full name.
     /// </summary>
-    internal abstract class RepCap : ChildNode, IRepCap, IDisposable
+    internal abstract partial class RepCap : ChildNode, IRepCap, IDisposable
     {
         private RepCapCollectionBase m_parentCollection;
         private string m_name;

@@ -1,0 +1,266 @@
+namespace Calvaza.AqMD3.Bridge
+{
+    /// <summary>
+    /// The Configure methods, which queue their attribute writes into one transaction, and the
+    /// waveform fetches, each through the native entry point of its sample type. Real64 data is
+    /// in volts, so its scale is the identity.
+    /// </summary>
+    internal partial class Channel
+    {
+        unsafe void IChannel.Configure(double range, double offset, VerticalCoupling coupling, bool enabled)
+        {
+            AttributeTransaction transaction = BeginTransaction();
+            Check(global::Module1.QueueRealAttribute(&transaction, InstanceName, 1250026u, range));
+            Check(global::Module1.QueueRealAttribute(&transaction, InstanceName, 1250025u, offset));
+            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1250024u, (int)coupling));
+            Check(global::Module1.QueueBoolAttribute(&transaction, InstanceName, 1250002u, enabled));
+            CommitTransaction(&transaction);
+        }
+
+        unsafe void IChannelFilter.Configure(double minFrequency, double maxFrequency)
+        {
+            AttributeTransaction transaction = BeginTransaction();
+            Check(global::Module1.QueueRealAttribute(&transaction, InstanceName, 1250202u, minFrequency));
+            Check(global::Module1.QueueRealAttribute(&transaction, InstanceName, 1250201u, maxFrequency));
+            CommitTransaction(&transaction);
+        }
+
+        unsafe void IChannelPeakDetection.Configure(int risingDelta, int fallingDelta, bool amplitudeAccumulationEnabled)
+        {
+            AttributeTransaction transaction = BeginTransaction();
+            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150074u, risingDelta));
+            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150075u, fallingDelta));
+            Check(global::Module1.QueueBoolAttribute(&transaction, InstanceName, 1150076u, amplitudeAccumulationEnabled));
+            CommitTransaction(&transaction);
+        }
+
+        unsafe void IChannelAccumulationNSA.Configure(bool enabled, int threshold, int noiseBase)
+        {
+            AttributeTransaction transaction = BeginTransaction();
+            Check(global::Module1.QueueBoolAttribute(&transaction, InstanceName, 1150071u, enabled));
+            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150073u, threshold));
+            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150072u, noiseBase));
+            CommitTransaction(&transaction);
+        }
+
+        unsafe void IChannelAccumulationBaselineCorrection.Configure(BaselineCorrectionMode mode, int thresholdHigh, int thresholdLow, int digitalOffset)
+        {
+            AttributeTransaction transaction = BeginTransaction();
+            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150077u, (int)mode));
+            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150078u, thresholdHigh));
+            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150079u, thresholdLow));
+            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150080u, digitalOffset));
+            CommitTransaction(&transaction);
+        }
+
+        unsafe void IChannelBaselineCorrection.Configure(BaselineCorrectionMode mode, int pulseThreshold, BaselineCorrectionPulsePolarity pulsePolarity, int digitalOffset)
+        {
+            AttributeTransaction transaction = BeginTransaction();
+            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150125u, (int)mode));
+            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150128u, pulseThreshold));
+            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150127u, (int)pulsePolarity));
+            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150126u, digitalOffset));
+            CommitTransaction(&transaction);
+        }
+
+        /// <summary>Per-record outputs: one entry for each record asked for.</summary>
+        private static void AllocateRecordArrays(long numRecords, out long[] actualPoints, out long[] firstValidPoint, out double[] initialXTimeSeconds, out double[] initialXTimeFraction)
+        {
+            long count = numRecords > 0 ? numRecords : 0;
+            actualPoints = new long[count];
+            firstValidPoint = new long[count];
+            initialXTimeSeconds = new double[count];
+            initialXTimeFraction = new double[count];
+        }
+
+        private unsafe void FetchWaveformReal64Core(ref double[] waveformArray, out long actualPoints, out long firstValidPoint, out double initialXOffset, out double initialXTimeSeconds, out double initialXTimeFraction, out double xIncrement, out double scaleFactor, out double scaleOffset)
+        {
+            long size;
+            PrepareWaveformArray(ref waveformArray, 1, 0, Root.Acquisition.RecordSize, out size);
+            fixed (double* data = waveformArray)
+            fixed (long* points = &actualPoints, first = &firstValidPoint)
+            fixed (double* offset = &initialXOffset, seconds = &initialXTimeSeconds, fraction = &initialXTimeFraction, increment = &xIncrement)
+            {
+                Check(global::Module1.ReadDigitizerTimes(GetDigitizerApi(), InstanceName, size, data, points, first, offset, seconds, fraction, increment));
+            }
+            scaleFactor = 1.0;
+            scaleOffset = 0.0;
+        }
+
+        private unsafe void FetchWaveformInt32Core(ref int[] waveformArray, out long actualPoints, out long firstValidPoint, out double initialXOffset, out double initialXTimeSeconds, out double initialXTimeFraction, out double xIncrement, out double scaleFactor, out double scaleOffset)
+        {
+            long size;
+            PrepareWaveformArray(ref waveformArray, 1, 0, Root.Acquisition.RecordSize, out size);
+            fixed (int* data = waveformArray)
+            fixed (long* points = &actualPoints, first = &firstValidPoint)
+            fixed (double* offset = &initialXOffset, seconds = &initialXTimeSeconds, fraction = &initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
+            {
+                Check(global::Module1.ReadDigitizerCounts(GetDigitizerApi(), InstanceName, size, data, points, first, offset, seconds, fraction, increment, factor, scaleOff));
+            }
+        }
+
+        private unsafe void FetchWaveformInt16Core(ref short[] waveformArray, out long actualPoints, out long firstValidPoint, out double initialXOffset, out double initialXTimeSeconds, out double initialXTimeFraction, out double xIncrement, out double scaleFactor, out double scaleOffset)
+        {
+            long size;
+            PrepareWaveformArray(ref waveformArray, 1, 0, Root.Acquisition.RecordSize, out size);
+            fixed (short* data = waveformArray)
+            fixed (long* points = &actualPoints, first = &firstValidPoint)
+            fixed (double* offset = &initialXOffset, seconds = &initialXTimeSeconds, fraction = &initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
+            {
+                Check(global::Module1.ReadDigitizerShorts(GetDigitizerApi(), InstanceName, size, data, points, first, offset, seconds, fraction, increment, factor, scaleOff));
+            }
+        }
+
+        private unsafe void FetchWaveformInt8Core(ref sbyte[] waveformArray, out long actualPoints, out long firstValidPoint, out double initialXOffset, out double initialXTimeSeconds, out double initialXTimeFraction, out double xIncrement, out double scaleFactor, out double scaleOffset)
+        {
+            long size;
+            PrepareWaveformArray(ref waveformArray, 1, 0, Root.Acquisition.RecordSize, out size);
+            fixed (sbyte* data = waveformArray)
+            fixed (long* points = &actualPoints, first = &firstValidPoint)
+            fixed (double* offset = &initialXOffset, seconds = &initialXTimeSeconds, fraction = &initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
+            {
+                Check(global::Module1.ReadDigitizerBytes(GetDigitizerApi(), InstanceName, size, data, points, first, offset, seconds, fraction, increment, factor, scaleOff));
+            }
+        }
+
+        /// <summary>Initiates an acquisition, waits for it up to the time given and fetches its first record.</summary>
+        public unsafe void ReadWaveformReal64(int maxTimeMilliseconds, ref double[] waveformArray, out long actualPoints, out long firstValidPoint, out double initialXOffset, out double initialXTimeSeconds, out double initialXTimeFraction, out double xIncrement)
+        {
+            long size;
+            PrepareWaveformArray(ref waveformArray, 1, 0, Root.Acquisition.RecordSize, out size);
+            fixed (double* data = waveformArray)
+            fixed (long* points = &actualPoints, first = &firstValidPoint)
+            fixed (double* offset = &initialXOffset, seconds = &initialXTimeSeconds, fraction = &initialXTimeFraction, increment = &xIncrement)
+            {
+                Check(global::Module1.FetchDigitizerSegment(GetDigitizerApi(), InstanceName, maxTimeMilliseconds, size, data, points, first, offset, seconds, fraction, increment));
+            }
+        }
+
+        public unsafe void ReadWaveformInt32(int maxTimeMilliseconds, ref int[] waveformArray, out long actualPoints, out long firstValidPoint, out double initialXOffset, out double initialXTimeSeconds, out double initialXTimeFraction, out double xIncrement, out double scaleFactor, out double scaleOffset)
+        {
+            long size;
+            PrepareWaveformArray(ref waveformArray, 1, 0, Root.Acquisition.RecordSize, out size);
+            fixed (int* data = waveformArray)
+            fixed (long* points = &actualPoints, first = &firstValidPoint)
+            fixed (double* offset = &initialXOffset, seconds = &initialXTimeSeconds, fraction = &initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
+            {
+                Check(global::Module1.FetchDigitizerSegmentInt(GetDigitizerApi(), InstanceName, maxTimeMilliseconds, size, data, points, first, offset, seconds, fraction, increment, factor, scaleOff));
+            }
+        }
+
+        public unsafe void ReadWaveformInt16(int maxTimeMilliseconds, ref short[] waveformArray, out long actualPoints, out long firstValidPoint, out double initialXOffset, out double initialXTimeSeconds, out double initialXTimeFraction, out double xIncrement, out double scaleFactor, out double scaleOffset)
+        {
+            long size;
+            PrepareWaveformArray(ref waveformArray, 1, 0, Root.Acquisition.RecordSize, out size);
+            fixed (short* data = waveformArray)
+            fixed (long* points = &actualPoints, first = &firstValidPoint)
+            fixed (double* offset = &initialXOffset, seconds = &initialXTimeSeconds, fraction = &initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
+            {
+                Check(global::Module1.FetchDigitizerSegmentShort(GetDigitizerApi(), InstanceName, maxTimeMilliseconds, size, data, points, first, offset, seconds, fraction, increment, factor, scaleOff));
+            }
+        }
+
+        public unsafe void ReadWaveformInt8(int maxTimeMilliseconds, ref sbyte[] waveformArray, out long actualPoints, out long firstValidPoint, out double initialXOffset, out double initialXTimeSeconds, out double initialXTimeFraction, out double xIncrement, out double scaleFactor, out double scaleOffset)
+        {
+            long size;
+            PrepareWaveformArray(ref waveformArray, 1, 0, Root.Acquisition.RecordSize, out size);
+            fixed (sbyte* data = waveformArray)
+            fixed (long* points = &actualPoints, first = &firstValidPoint)
+            fixed (double* offset = &initialXOffset, seconds = &initialXTimeSeconds, fraction = &initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
+            {
+                Check(global::Module1.FetchDigitizerSegmentByte(GetDigitizerApi(), InstanceName, maxTimeMilliseconds, size, data, points, first, offset, seconds, fraction, increment, factor, scaleOff));
+            }
+        }
+
+        private unsafe void FetchMultiRecordWaveformReal64Core(long firstRecord, long numRecords, long offsetWithinRecord, long numPointsPerRecord, ref double[] waveformArray, out long actualRecords, out long[] actualPoints, out long[] firstValidPoint, out double[] initialXOffset, out double[] initialXTimeSeconds, out double[] initialXTimeFraction, out double xIncrement, out double scaleFactor, out double scaleOffset)
+        {
+            long size;
+            PrepareWaveformArray(ref waveformArray, numRecords, offsetWithinRecord, numPointsPerRecord, out size);
+            AllocateRecordArrays(numRecords, out actualPoints, out firstValidPoint, out initialXTimeSeconds, out initialXTimeFraction);
+            initialXOffset = new double[actualPoints.Length];
+            fixed (double* data = waveformArray, offset = initialXOffset, seconds = initialXTimeSeconds, fraction = initialXTimeFraction, increment = &xIncrement)
+            fixed (long* records = &actualRecords, points = actualPoints, first = firstValidPoint)
+            {
+                Check(global::Module1.ReadDigitizerWaveformLong(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, size, data, records, points, first, offset, seconds, fraction, increment));
+            }
+            scaleFactor = 1.0;
+            scaleOffset = 0.0;
+        }
+
+        private unsafe void FetchMultiRecordWaveformInt32Core(long firstRecord, long numRecords, long offsetWithinRecord, long numPointsPerRecord, ref int[] waveformArray, out long actualRecords, out long[] actualPoints, out long[] firstValidPoint, out double[] initialXOffset, out double[] initialXTimeSeconds, out double[] initialXTimeFraction, out double xIncrement, out double scaleFactor, out double scaleOffset)
+        {
+            long size;
+            PrepareWaveformArray(ref waveformArray, numRecords, offsetWithinRecord, numPointsPerRecord, out size);
+            AllocateRecordArrays(numRecords, out actualPoints, out firstValidPoint, out initialXTimeSeconds, out initialXTimeFraction);
+            initialXOffset = new double[actualPoints.Length];
+            fixed (int* data = waveformArray)
+            fixed (double* offset = initialXOffset, seconds = initialXTimeSeconds, fraction = initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
+            fixed (long* records = &actualRecords, points = actualPoints, first = firstValidPoint)
+            {
+                Check(global::Module1.ReadDigitizerWaveformInt(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, size, data, records, points, first, offset, seconds, fraction, increment, factor, scaleOff));
+            }
+        }
+
+        private unsafe void FetchMultiRecordWaveformInt16Core(long firstRecord, long numRecords, long offsetWithinRecord, long numPointsPerRecord, ref short[] waveformArray, out long actualRecords, out long[] actualPoints, out long[] firstValidPoint, out double[] initialXOffset, out double[] initialXTimeSeconds, out double[] initialXTimeFraction, out double xIncrement, out double scaleFactor, out double scaleOffset)
+        {
+            long size;
+            PrepareWaveformArray(ref waveformArray, numRecords, offsetWithinRecord, numPointsPerRecord, out size);
+            AllocateRecordArrays(numRecords, out actualPoints, out firstValidPoint, out initialXTimeSeconds, out initialXTimeFraction);
+            initialXOffset = new double[actualPoints.Length];
+            fixed (short* data = waveformArray)
+            fixed (double* offset = initialXOffset, seconds = initialXTimeSeconds, fraction = initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
+            fixed (long* records = &actualRecords, points = actualPoints, first = firstValidPoint)
+            {
+                Check(global::Module1.ReadDigitizerWaveformShort(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, size, data, records, points, first, offset, seconds, fraction, increment, factor, scaleOff));
+            }
+        }
+
+        private unsafe void FetchMultiRecordWaveformInt8Core(long firstRecord, long numRecords, long offsetWithinRecord, long numPointsPerRecord, ref sbyte[] waveformArray, out long actualRecords, out long[] actualPoints, out long[] firstValidPoint, out double[] initialXOffset, out double[] initialXTimeSeconds, out double[] initialXTimeFraction, out double xIncrement, out double scaleFactor, out double scaleOffset)
+        {
+            long size;
+            PrepareWaveformArray(ref waveformArray, numRecords, offsetWithinRecord, numPointsPerRecord, out size);
+            AllocateRecordArrays(numRecords, out actualPoints, out firstValidPoint, out initialXTimeSeconds, out initialXTimeFraction);
+            initialXOffset = new double[actualPoints.Length];
+            fixed (sbyte* data = waveformArray)
+            fixed (double* offset = initialXOffset, seconds = initialXTimeSeconds, fraction = initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
+            fixed (long* records = &actualRecords, points = actualPoints, first = firstValidPoint)
+            {
+                Check(global::Module1.ReadDigitizerWaveformByte(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, size, data, records, points, first, offset, seconds, fraction, increment, factor, scaleOff));
+            }
+        }
+
+        /// <summary>
+        /// The accumulated fetch reports the number of averages in the slot right after the data
+        /// and the per-record flags last.
+        /// </summary>
+        private unsafe void FetchAccumulatedWaveformInt32Core(long firstRecord, long numRecords, long offsetWithinRecord, long numPointsPerRecord, ref int[] waveformArray, out int actualAverages, out long actualRecords, out long[] actualPoints, out long[] firstValidPoint, out double initialXOffset, out double[] initialXTimeSeconds, out double[] initialXTimeFraction, out double xIncrement, out double scaleFactor, out double scaleOffset, out int[] flags)
+        {
+            long size;
+            PrepareWaveformArray(ref waveformArray, numRecords, offsetWithinRecord, numPointsPerRecord, out size);
+            AllocateRecordArrays(numRecords, out actualPoints, out firstValidPoint, out initialXTimeSeconds, out initialXTimeFraction);
+            flags = new int[actualPoints.Length];
+            fixed (int* data = waveformArray, averages = &actualAverages, flag = flags)
+            fixed (double* offset = &initialXOffset, seconds = initialXTimeSeconds, fraction = initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
+            fixed (long* records = &actualRecords, points = actualPoints, first = firstValidPoint)
+            {
+                Check(global::Module1.FetchDigitizerRecordInt(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, size, data, averages, records, points, first, offset, seconds, fraction, increment, factor, scaleOff, flag));
+            }
+        }
+
+        private unsafe void FetchAccumulatedWaveformReal64Core(long firstRecord, long numRecords, long offsetWithinRecord, long numPointsPerRecord, ref double[] waveformArray, out int actualAverages, out long actualRecords, out long[] actualPoints, out long[] firstValidPoint, out double initialXOffset, out double[] initialXTimeSeconds, out double[] initialXTimeFraction, out double xIncrement, out double scaleFactor, out double scaleOffset, out int[] flags)
+        {
+            long size;
+            PrepareWaveformArray(ref waveformArray, numRecords, offsetWithinRecord, numPointsPerRecord, out size);
+            AllocateRecordArrays(numRecords, out actualPoints, out firstValidPoint, out initialXTimeSeconds, out initialXTimeFraction);
+            flags = new int[actualPoints.Length];
+            fixed (double* data = waveformArray, offset = &initialXOffset, seconds = initialXTimeSeconds, fraction = initialXTimeFraction, increment = &xIncrement)
+            fixed (int* averages = &actualAverages, flag = flags)
+            fixed (long* records = &actualRecords, points = actualPoints, first = firstValidPoint)
+            {
+                Check(global::Module1.FetchDigitizerRecordDouble(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, size, data, averages, records, points, first, offset, seconds, fraction, increment, flag));
+            }
+            scaleFactor = 1.0;
+            scaleOffset = 0.0;
+        }
+    }
+}
