@@ -38,7 +38,8 @@ namespace Calvaza.AqMD3
         public AqMD3(string resourceName, bool idQuery, bool reset, 
             LockType lockType, string accessKey, string options)
         {
-            Initialize(resourceName, idQuery, reset, options, 
+            ResetIsRequested = reset;
+            Initialize(resourceName, idQuery, false, options, 
                 lockType, accessKey, 2000, 
                 2000, 5000);
         }
@@ -1763,12 +1764,12 @@ namespace Calvaza.AqMD3
             [NimbusCompilerModified]
             get
             {
-                AcquisitionMode retval; using (AcquireLock()) { CheckDisposed(); retval = Instrument.Acquisition.Mode; PollInstrumentErrors(); }; return (retval);
+                AcquisitionMode retval; using (AcquireLock()) { CheckDisposed(); retval = (AcquisitionMode)Instrument.Acquisition.Mode; PollInstrumentErrors(); }; return (retval);
             }
             [NimbusCompilerModified]
             set
             {
-                using (AcquireLock()) { CheckDisposed(); Instrument.Acquisition.Mode = value; PollInstrumentErrors(); }
+                using (AcquireLock()) { CheckDisposed(); Instrument.Acquisition.Mode = (Bridge.AcquisitionMode)value; PollInstrumentErrors(); }
             }
         }
 
@@ -2141,7 +2142,7 @@ namespace Calvaza.AqMD3
                 if (numberOfWaveforms == 0) { numberOfWaveforms = Acquisition.NumberOfRecordsToAcquire; }
                 if (sizePerWaveform == 0) { sizePerWaveform = (Acquisition.RecordSize * 2); }
                 double xIncrement = 1.0 / Acquisition.SampleRate;
-                long minSizeInPoints = Acquisition.QueryMinWaveformMemory(32, numberOfWaveforms, 0, sizePerWaveform);
+                long minSizeInPoints = Acquisition.QueryMinWaveformMemory(16, numberOfWaveforms, 0, sizePerWaveform);
                 retval = new AqMD3DDCRawWaveformCollection<short>(numberOfWaveforms, minSizeInPoints, xIncrement); PollInstrumentErrors();
             } return (retval);
         }
@@ -2215,7 +2216,7 @@ namespace Calvaza.AqMD3
                         throw (ErrorService.OperationNotSupportedForModel(this.GetType().Name,
 									  System.Reflection.MethodBase.GetCurrentMethod().Name,
 									  Session.InstrumentModel));
-                    retval = Instrument.Acquisition.DataReductionMode; PollInstrumentErrors();
+                    retval = (DataReductionMode)Instrument.Acquisition.DataReductionMode; PollInstrumentErrors();
                 } return (retval);
             }
             [NimbusCompilerModified]
@@ -2227,7 +2228,7 @@ namespace Calvaza.AqMD3
                         throw (ErrorService.OperationNotSupportedForModel(this.GetType().Name,
 									  System.Reflection.MethodBase.GetCurrentMethod().Name,
 									  Session.InstrumentModel));
-                    Instrument.Acquisition.DataReductionMode = value; PollInstrumentErrors();
+                    Instrument.Acquisition.DataReductionMode = (Bridge.DataReductionModeT)value; PollInstrumentErrors();
                 }
             }
         }
@@ -2340,7 +2341,7 @@ namespace Calvaza.AqMD3
             get
             {
                 AcquisitionStatusResult retval; using (AcquireLock())
-                { CheckDisposed(); retval = Instrument.Acquisition.Status.IsIdle; PollInstrumentErrors(); } return (retval);
+                { CheckDisposed(); retval = (AcquisitionStatusResult)Instrument.Acquisition.Status.IsIdle; PollInstrumentErrors(); } return (retval);
             }
         }
 
@@ -2352,7 +2353,7 @@ namespace Calvaza.AqMD3
             get
             {
                 AcquisitionStatusResult retval; using (AcquireLock())
-                { CheckDisposed(); retval = Instrument.Acquisition.Status.IsMeasuring; PollInstrumentErrors(); } return (retval);
+                { CheckDisposed(); retval = (AcquisitionStatusResult)Instrument.Acquisition.Status.IsMeasuring; PollInstrumentErrors(); } return (retval);
             }
         }
 
@@ -2364,13 +2365,25 @@ namespace Calvaza.AqMD3
             get
             {
                 AcquisitionStatusResult retval; using (AcquireLock())
-                { CheckDisposed(); retval = Instrument.Acquisition.Status.IsWaitingForTrigger; PollInstrumentErrors(); } return (retval);
+                { CheckDisposed(); retval = (AcquisitionStatusResult)Instrument.Acquisition.Status.IsWaitingForTrigger; PollInstrumentErrors(); } return (retval);
             }
         }
 
         #endregion
 
         #region IAqMD3AcquisitionUserControl implementation
+
+        [DriverProperty]
+        [Simulation]
+        double IAqMD3AcquisitionUserControl.ConnectorToUserCoreLatency
+        {
+            [NimbusCompilerModified]
+            get
+            {
+                double retval; using (AcquireLock()) { CheckDisposed(); retval = Instrument.Acquisition.UserControl.ConnectorToUserCoreLatency; PollInstrumentErrors(); }
+                return (retval);
+            }
+        }
 
         [DriverProperty]
         [Simulation]
@@ -2397,12 +2410,12 @@ namespace Calvaza.AqMD3
             get
             {
                 UserControlCountersMode retval; using (AcquireLock())
-                { CheckDisposed(); retval = Instrument.Acquisition.UserControl.CountersMode; PollInstrumentErrors(); } return (retval);
+                { CheckDisposed(); retval = (UserControlCountersMode)Instrument.Acquisition.UserControl.CountersMode; PollInstrumentErrors(); } return (retval);
             }
             [NimbusCompilerModified]
             set
             {
-                using (AcquireLock()) { CheckDisposed(); Instrument.Acquisition.UserControl.CountersMode = value; PollInstrumentErrors(); }
+                using (AcquireLock()) { CheckDisposed(); Instrument.Acquisition.UserControl.CountersMode = (Bridge.UserControlCountersMode)value; PollInstrumentErrors(); }
             }
         }
 
@@ -2414,12 +2427,12 @@ namespace Calvaza.AqMD3
             get
             {
                 UserControlInterSegmentDelayMode retval; using (AcquireLock())
-                { CheckDisposed(); retval = Instrument.Acquisition.UserControl.InterSegmentDelayMode; PollInstrumentErrors(); } return (retval);
+                { CheckDisposed(); retval = (UserControlInterSegmentDelayMode)Instrument.Acquisition.UserControl.InterSegmentDelayMode; PollInstrumentErrors(); } return (retval);
             }
             [NimbusCompilerModified]
             set
             {
-                using (AcquireLock()) { CheckDisposed(); Instrument.Acquisition.UserControl.InterSegmentDelayMode = value; PollInstrumentErrors(); }
+                using (AcquireLock()) { CheckDisposed(); Instrument.Acquisition.UserControl.InterSegmentDelayMode = (Bridge.UserControlInterSegmentDelayMode)value; PollInstrumentErrors(); }
             }
         }
 
@@ -2482,12 +2495,12 @@ namespace Calvaza.AqMD3
             get
             {
                 UserControlTriggerEnableSource retval; using (AcquireLock())
-                { CheckDisposed(); retval = Instrument.Acquisition.UserControl.TriggerEnableSource; PollInstrumentErrors(); } return (retval);
+                { CheckDisposed(); retval = (UserControlTriggerEnableSource)Instrument.Acquisition.UserControl.TriggerEnableSource; PollInstrumentErrors(); } return (retval);
             }
             [NimbusCompilerModified]
             set
             {
-                using (AcquireLock()) { CheckDisposed(); Instrument.Acquisition.UserControl.TriggerEnableSource = value; PollInstrumentErrors(); }
+                using (AcquireLock()) { CheckDisposed(); Instrument.Acquisition.UserControl.TriggerEnableSource = (Bridge.UserControlTriggerEnableSource)value; PollInstrumentErrors(); }
             }
         }
 
@@ -2516,12 +2529,12 @@ namespace Calvaza.AqMD3
             get
             {
                 UserControlTriggerSelection retval; using (AcquireLock())
-                { CheckDisposed(); retval = Instrument.Acquisition.UserControl.TriggerSelection; PollInstrumentErrors(); } return (retval);
+                { CheckDisposed(); retval = (UserControlTriggerSelection)Instrument.Acquisition.UserControl.TriggerSelection; PollInstrumentErrors(); } return (retval);
             }
             [NimbusCompilerModified]
             set
             {
-                using (AcquireLock()) { CheckDisposed(); Instrument.Acquisition.UserControl.TriggerSelection = value; PollInstrumentErrors(); }
+                using (AcquireLock()) { CheckDisposed(); Instrument.Acquisition.UserControl.TriggerSelection = (Bridge.UserControlTriggerSelection)value; PollInstrumentErrors(); }
             }
         }
 
@@ -2555,7 +2568,7 @@ namespace Calvaza.AqMD3
         [NimbusCompilerModified]
         void IAqMD3AcquisitionUserControl.StartProcessing(UserControlProcessingType processingType)
         {
-            using (AcquireLock()) { CheckDisposed(); Instrument.Acquisition.UserControl.StartProcessing(processingType); PollInstrumentErrors(); }
+            using (AcquireLock()) { CheckDisposed(); Instrument.Acquisition.UserControl.StartProcessing((Bridge.UserControlProcessingType)processingType); PollInstrumentErrors(); }
         }
 
         [DriverMethod]
@@ -2569,7 +2582,7 @@ namespace Calvaza.AqMD3
         [NimbusCompilerModified]
         void IAqMD3AcquisitionUserControl.StopProcessing(UserControlProcessingType processingType)
         {
-            using (AcquireLock()) { CheckDisposed(); Instrument.Acquisition.UserControl.StopProcessing(processingType); PollInstrumentErrors(); }
+            using (AcquireLock()) { CheckDisposed(); Instrument.Acquisition.UserControl.StopProcessing((Bridge.UserControlProcessingType)processingType); PollInstrumentErrors(); }
         }
 
         [DriverMethod]
@@ -2664,7 +2677,7 @@ namespace Calvaza.AqMD3
                     if (InstrumentIsModel("U5309A")) { throw (ErrorService.OperationNotSupportedForModel(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, Session.InstrumentModel)); }
                     if (InstrumentIsModel("SA220P")) { throw (ErrorService.OperationNotSupportedForModel(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, Session.InstrumentModel)); }
                     if (InstrumentIsModel("SA220E")) { throw (ErrorService.OperationNotSupportedForModel(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, Session.InstrumentModel)); }
-                    retval = Instrument.Calibration.Equalization; PollInstrumentErrors();
+                    retval = (CalibrationEqualization)Instrument.Calibration.Equalization; PollInstrumentErrors();
                 } return (retval);
             }
             [NimbusCompilerModified]
@@ -2676,7 +2689,7 @@ namespace Calvaza.AqMD3
                     if (InstrumentIsModel("U5309A")) { throw (ErrorService.OperationNotSupportedForModel(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, Session.InstrumentModel)); }
                     if (InstrumentIsModel("SA220P")) { throw (ErrorService.OperationNotSupportedForModel(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, Session.InstrumentModel)); }
                     if (InstrumentIsModel("SA220E")) { throw (ErrorService.OperationNotSupportedForModel(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, Session.InstrumentModel)); }
-                    Instrument.Calibration.Equalization = value; PollInstrumentErrors();
+                    Instrument.Calibration.Equalization = (Bridge.CalibrationEqualization)value; PollInstrumentErrors();
                 }
             }
         }
@@ -2855,13 +2868,13 @@ namespace Calvaza.AqMD3
                 {
                     if (!(elements is IAqMD3WaveformCollectionIdentity))
                         throw (ErrorService.OperationNotSupported("DataElements not supported (not made through AqMD3).",
-								  "ReadIndirectInt32"));
+								  "ReadBurstInt32"));
                 }
                 if (elements.Capacity < numberOfElements)
                     throw (new InvalidOperationException(String.Format("DataElements is too small to fit requested data. DataElements capacity = {0}, requested elements = {1}.",
 									   elements.Capacity, numberOfElements)));
                 AqMD3DataElements<int> pointsData = (AqMD3DataElements<int>)elements; Instrument.Private.ReadBurstInt32(
-                    spaceAddress, registerAddress, numberOfElements, ref pointsData.DataBuffer, ref pointsData.ActualElements, ref pointsData.FirstValidElement);
+                    spaceAddress, registerAddress, numberOfElements, ref pointsData.DataBuffer, out pointsData.ActualElements, out pointsData.FirstValidElement);
                 retval = elements; PollInstrumentErrors();
             } return (retval);
         }
@@ -2893,6 +2906,42 @@ namespace Calvaza.AqMD3
             {
                 using (AcquireLock())
                 { CheckDisposed(); if (value == null) { throw (new System.ArgumentNullException("value")); } Instrument.Private.PrivateCalibration.UserSignal = value; PollInstrumentErrors(); }
+            }
+        }
+
+        [DriverMethod]
+        [NimbusCompilerModified]
+        void IAqMD3PrivatePrivateCalibration.GetCalibrationArrayInt16(string name, ref short[] values)
+        {
+            using (AcquireLock())
+            {
+                CheckDisposed(); if (name == null)
+                    throw (new System.ArgumentNullException("name"));
+                Instrument.Private.PrivateCalibration.GetCalibrationArrayInt16(name, ref values); PollInstrumentErrors();
+            }
+        }
+
+        [DriverMethod]
+        [NimbusCompilerModified]
+        void IAqMD3PrivatePrivateCalibration.GetCalibrationArrayInt32(string name, ref int[] values)
+        {
+            using (AcquireLock())
+            {
+                CheckDisposed(); if (name == null)
+                    throw (new System.ArgumentNullException("name"));
+                Instrument.Private.PrivateCalibration.GetCalibrationArrayInt32(name, ref values); PollInstrumentErrors();
+            }
+        }
+
+        [DriverMethod]
+        [NimbusCompilerModified]
+        void IAqMD3PrivatePrivateCalibration.GetCalibrationArrayReal64(string name, ref double[] values)
+        {
+            using (AcquireLock())
+            {
+                CheckDisposed(); if (name == null)
+                    throw (new System.ArgumentNullException("name"));
+                Instrument.Private.PrivateCalibration.GetCalibrationArrayReal64(name, ref values); PollInstrumentErrors();
             }
         }
 
@@ -3056,12 +3105,12 @@ namespace Calvaza.AqMD3
             get
             {
                 ReferenceOscillatorSource retval; using (AcquireLock())
-                { CheckDisposed(); retval = Instrument.ReferenceOscillator.Source; PollInstrumentErrors(); } return (retval);
+                { CheckDisposed(); retval = (ReferenceOscillatorSource)Instrument.ReferenceOscillator.Source; PollInstrumentErrors(); } return (retval);
             }
             [NimbusCompilerModified]
             set
             {
-                using (AcquireLock()) { CheckDisposed(); Instrument.ReferenceOscillator.Source = value; PollInstrumentErrors(); }
+                using (AcquireLock()) { CheckDisposed(); Instrument.ReferenceOscillator.Source = (Bridge.ReferenceOscillatorSource)value; PollInstrumentErrors(); }
             }
         }
 
@@ -3103,7 +3152,7 @@ namespace Calvaza.AqMD3
         [NimbusCompilerModified]
         void IAqMD3ReferenceOscillator.Configure(ReferenceOscillatorSource source, double frequency)
         {
-            using (AcquireLock()) { CheckDisposed(); Instrument.ReferenceOscillator.Configure(source, frequency); PollInstrumentErrors(); }
+            using (AcquireLock()) { CheckDisposed(); Instrument.ReferenceOscillator.Configure((Bridge.ReferenceOscillatorSource)source, frequency); PollInstrumentErrors(); }
         }
         
         #endregion
@@ -3118,12 +3167,12 @@ namespace Calvaza.AqMD3
             get
             {
                 SampleClockSource retval; using (AcquireLock())
-                { CheckDisposed(); retval = Instrument.SampleClock.Source; PollInstrumentErrors(); } return (retval);
+                { CheckDisposed(); retval = (SampleClockSource)Instrument.SampleClock.Source; PollInstrumentErrors(); } return (retval);
             }
             [NimbusCompilerModified]
             set
             {
-                using (AcquireLock()) { CheckDisposed(); Instrument.SampleClock.Source = value; PollInstrumentErrors(); }
+                using (AcquireLock()) { CheckDisposed(); Instrument.SampleClock.Source = (Bridge.SampleClockSource)value; PollInstrumentErrors(); }
             }
         }
 
@@ -3182,7 +3231,7 @@ namespace Calvaza.AqMD3
         [NimbusCompilerModified]
         void IAqMD3SampleClock.Configure(SampleClockSource source, double frequency, double divider)
         {
-            using (AcquireLock()) { CheckDisposed(); Instrument.SampleClock.Configure(source, frequency, divider); PollInstrumentErrors(); }
+            using (AcquireLock()) { CheckDisposed(); Instrument.SampleClock.Configure((Bridge.SampleClockSource)source, frequency, divider); PollInstrumentErrors(); }
         }
 
         #endregion
@@ -3197,12 +3246,12 @@ namespace Calvaza.AqMD3
             get
             {
                 TemperatureUnits retval; using (AcquireLock())
-                { CheckDisposed(); retval = Instrument.Temperature.Units; PollInstrumentErrors(); } return (retval);
+                { CheckDisposed(); retval = (TemperatureUnits)Instrument.Temperature.Units; PollInstrumentErrors(); } return (retval);
             }
             [NimbusCompilerModified]
             set
             {
-                using (AcquireLock()) { CheckDisposed(); Instrument.Temperature.Units = value; PollInstrumentErrors(); }
+                using (AcquireLock()) { CheckDisposed(); Instrument.Temperature.Units = (Bridge.TemperatureUnits)value; PollInstrumentErrors(); }
             }
         }
 
@@ -3400,12 +3449,12 @@ namespace Calvaza.AqMD3
             [NimbusCompilerModified]
             get
             {
-                StreamingMode retval; using (AcquireLock()) { CheckDisposed(); retval = Instrument.Acquisition.Streaming.Mode; PollInstrumentErrors(); } return (retval);
+                StreamingMode retval; using (AcquireLock()) { CheckDisposed(); retval = (StreamingMode)Instrument.Acquisition.Streaming.Mode; PollInstrumentErrors(); } return (retval);
             }
             [NimbusCompilerModified]
             set
             {
-                using (AcquireLock()) { CheckDisposed(); Instrument.Acquisition.Streaming.Mode = value; PollInstrumentErrors(); }
+                using (AcquireLock()) { CheckDisposed(); Instrument.Acquisition.Streaming.Mode = (Bridge.StreamingMode)value; PollInstrumentErrors(); }
             }
         }
 

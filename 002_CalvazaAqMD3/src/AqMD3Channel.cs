@@ -62,7 +62,7 @@ namespace Calvaza.AqMD3
                     // The IAqMD3Channel member takes the lock again on this thread and polls
                     // errors itself, so this nesting requires AcquireLock to let the holding
                     // thread re-enter.
-                    value = ((IAqMD3Channel)this).Coupling;
+                    value = (Ivi.Digitizer.VerticalCoupling)((IAqMD3Channel)this).Coupling;
                     // Errors are polled inside the lock, right after the access, so an instrument
                     // error from this read is raised before the value is returned.
                     this.PollInstrumentErrors();
@@ -79,7 +79,7 @@ namespace Calvaza.AqMD3
                 using (this.AcquireLock())
                 {
                     this.CheckDisposed();
-                    ((IAqMD3Channel)this).Coupling = value;
+                    ((IAqMD3Channel)this).Coupling = (VerticalCoupling)value;
                     this.PollInstrumentErrors();
                 }
             }
@@ -483,7 +483,7 @@ namespace Calvaza.AqMD3
             using (this.AcquireLock())
             {
                 this.CheckDisposed();
-                ((IAqMD3Channel)this).Configure(range, offset, coupling, enabled);
+                ((IAqMD3Channel)this).Configure(range, offset, (VerticalCoupling)coupling, enabled);
                 this.PollInstrumentErrors();
             }
         }
@@ -1152,7 +1152,7 @@ namespace Calvaza.AqMD3
                     this.CheckDisposed();
                     // The IVI coupling property forwards here, so both paths read the same bridge
                     // value.
-                    value = this.Instrument.Channels[this.PhysicalName].Coupling;
+                    value = (VerticalCoupling)this.Instrument.Channels[this.PhysicalName].Coupling;
                     this.PollInstrumentErrors();
                 }
 
@@ -1166,7 +1166,7 @@ namespace Calvaza.AqMD3
                 {
                     this.CheckDisposed();
                     // Coupling is written without checks of its own.
-                    this.Instrument.Channels[this.PhysicalName].Coupling = value;
+                    this.Instrument.Channels[this.PhysicalName].Coupling = (Bridge.VerticalCoupling)value;
                     this.PollInstrumentErrors();
                 }
             }
@@ -1318,7 +1318,7 @@ namespace Calvaza.AqMD3
                 {
                     this.CheckDisposed();
                     // Enabled is read from the bridge channel on every access.
-                    value = this.Root.Instrument.Channels[this.Name].Enabled;
+                    value = this.Root.Instrument.Channels[this.PhysicalName].Enabled;
                     this.PollInstrumentErrors();
                 }
 
@@ -1332,7 +1332,7 @@ namespace Calvaza.AqMD3
                 {
                     this.CheckDisposed();
                     // The flag is written directly to the bridge channel.
-                    this.Root.Instrument.Channels[this.Name].Enabled = value;
+                    this.Root.Instrument.Channels[this.PhysicalName].Enabled = value;
                     this.PollInstrumentErrors();
                 }
             }
@@ -1502,7 +1502,7 @@ namespace Calvaza.AqMD3
             {
                 this.CheckDisposed();
                 // One bridge call sets range, offset, coupling and enabled, in that order.
-                this.Instrument.Channels[this.PhysicalName].Configure(range, offset, coupling, enabled);
+                this.Instrument.Channels[this.PhysicalName].Configure(range, offset, (Bridge.VerticalCoupling)coupling, enabled);
                 this.PollInstrumentErrors();
             }
         }
@@ -1760,7 +1760,7 @@ namespace Calvaza.AqMD3
                     
 					// Only models outside the refused six reach the accumulation
 					// baseline-correction mode.
-					value = this.Instrument.Channels[this.PhysicalName].Accumulation.BaselineCorrection.Mode;
+					value = (BaselineCorrectionMode)this.Instrument.Channels[this.PhysicalName].Accumulation.BaselineCorrection.Mode;
                     this.PollInstrumentErrors();
                 }
 
@@ -1820,7 +1820,7 @@ namespace Calvaza.AqMD3
                     }
 
                     // The mode is written without checks of its own once the model gate passes.
-                    this.Instrument.Channels[this.PhysicalName].Accumulation.BaselineCorrection.Mode = value;
+                    this.Instrument.Channels[this.PhysicalName].Accumulation.BaselineCorrection.Mode = (Bridge.BaselineCorrectionMode)value;
                     this.PollInstrumentErrors();
                 }
             }
@@ -2279,7 +2279,7 @@ namespace Calvaza.AqMD3
 
                 // One bridge call sets mode, both thresholds and the digital offset together, in
                 // that order.
-                this.Instrument.Channels[this.PhysicalName].Accumulation.BaselineCorrection.Configure(mode, thresholdHigh, thresholdLow, digitalOffset);
+                this.Instrument.Channels[this.PhysicalName].Accumulation.BaselineCorrection.Configure((Bridge.BaselineCorrectionMode)mode, thresholdHigh, thresholdLow, digitalOffset);
                 // If this throws, the bridge has already received all four settings.
                 this.PollInstrumentErrors();
             }
@@ -2909,7 +2909,7 @@ namespace Calvaza.AqMD3
                 long dataArrayActualSize;
                 long firstValidPointInBufferRelativeToRecordBuffer;
                 double waveformOffset;
-                double absoluteInitialX;
+                Ivi.Driver.PrecisionDateTime absoluteInitialX;
                 double xIncrement;
                 double horizontalInitialXTimePerAcq;
                 double horizontalSegPosition;
@@ -2979,7 +2979,7 @@ namespace Calvaza.AqMD3
                 long dataArrayActualSize;
                 long firstValidPointInBufferRelativeToRecordBuffer;
                 double waveformOffset;
-                double absoluteInitialX;
+                Ivi.Driver.PrecisionDateTime absoluteInitialX;
                 double xIncrement;
                 double horizontalInitialXTimePerAcq;
                 double horizontalSegPosition;
@@ -3047,7 +3047,7 @@ namespace Calvaza.AqMD3
                 long dataArrayActualSize;
                 long firstValidPointInBufferRelativeToRecordBuffer;
                 double waveformOffset;
-                double absoluteInitialX;
+                Ivi.Driver.PrecisionDateTime absoluteInitialX;
                 double xIncrement;
                 double horizontalInitialXTimePerAcq;
                 double horizontalSegPosition;
@@ -3107,7 +3107,7 @@ namespace Calvaza.AqMD3
                 long dataArrayActualSize;
                 long firstValidPointInBufferRelativeToRecordBuffer;
                 double waveformOffset;
-                double absoluteInitialX;
+                Ivi.Driver.PrecisionDateTime absoluteInitialX;
                 double xIncrement;
                 double horizontalInitialXTimePerAcq;
                 double horizontalSegPosition;
@@ -3169,7 +3169,7 @@ namespace Calvaza.AqMD3
                 long dataArrayActualSize;
                 long firstValidPointInBufferRelativeToRecordBuffer;
                 double waveformOffset;
-                double absoluteInitialX;
+                Ivi.Driver.PrecisionDateTime absoluteInitialX;
                 double xIncrement;
                 double horizontalInitialXTimePerAcq;
                 double horizontalSegPosition;
@@ -3237,7 +3237,7 @@ namespace Calvaza.AqMD3
                 long dataArrayActualSize;
                 long firstValidPointInBufferRelativeToRecordBuffer;
                 double waveformOffset;
-                double absoluteInitialX;
+                Ivi.Driver.PrecisionDateTime absoluteInitialX;
                 double xIncrement;
                 double horizontalInitialXTimePerAcq;
                 double horizontalSegPosition;
@@ -3300,7 +3300,7 @@ namespace Calvaza.AqMD3
                 long dataArrayActualSize;
                 long firstValidPointInBufferRelativeToRecordBuffer;
                 double waveformOffset;
-                double absoluteInitialX;
+                Ivi.Driver.PrecisionDateTime absoluteInitialX;
                 double xIncrement;
                 double horizontalInitialXTimePerAcq;
                 double horizontalSegPosition;
@@ -3362,7 +3362,7 @@ namespace Calvaza.AqMD3
                 long dataArrayActualSize;
                 long firstValidPointInBufferRelativeToRecordBuffer;
                 double waveformOffset;
-                double absoluteInitialX;
+                Ivi.Driver.PrecisionDateTime absoluteInitialX;
                 double xIncrement;
                 double horizontalInitialXTimePerAcq;
                 double horizontalSegPosition;
@@ -3454,7 +3454,7 @@ namespace Calvaza.AqMD3
                 {
                     throw ErrorService.OperationNotSupported(
                         "Waveform collection not supported (not made through AqMD3).",
-                        "FetchMultiRecordWaveform");
+                        "FetchAccumulatedWaveform");
                 }
                 
                 // The size checks work on differences, not on the raw counts. With firstRecord 2
@@ -3599,7 +3599,7 @@ namespace Calvaza.AqMD3
                 {
                     throw ErrorService.OperationNotSupported(
                         "Waveform collection not supported (not made through AqMD3).",
-                        "FetchMultiRecordWaveform");
+                        "FetchAccumulatedWaveform");
                 }
 
                 // With firstRecord 0 and numberOfRecords 4, at least 4 waveforms are needed. With
@@ -4155,7 +4155,7 @@ namespace Calvaza.AqMD3
                     }
 
                     // Reached on any model outside SummitFamily.
-                    value = this.Instrument.Channels[this.PhysicalName].BaselineCorrection.Mode;
+                    value = (BaselineCorrectionMode)this.Instrument.Channels[this.PhysicalName].BaselineCorrection.Mode;
                     this.PollInstrumentErrors();
                 }
 
@@ -4180,7 +4180,7 @@ namespace Calvaza.AqMD3
                     }
 
                     // The mode is written without checks of its own.
-                    this.Instrument.Channels[this.PhysicalName].BaselineCorrection.Mode = value;
+                    this.Instrument.Channels[this.PhysicalName].BaselineCorrection.Mode = (Bridge.BaselineCorrectionMode)value;
                     this.PollInstrumentErrors();
                 }
             }
@@ -4271,7 +4271,7 @@ namespace Calvaza.AqMD3
                     }
 
                     // Read from the baseline-correction block of the bridge channel.
-                    value = this.Instrument.Channels[this.PhysicalName].BaselineCorrection.PulsePolarity;
+                    value = (BaselineCorrectionPulsePolarity)this.Instrument.Channels[this.PhysicalName].BaselineCorrection.PulsePolarity;
                     this.PollInstrumentErrors();
                 }
 
@@ -4296,7 +4296,7 @@ namespace Calvaza.AqMD3
                     }
 
                     // The polarity value is written without checks.
-                    this.Instrument.Channels[this.PhysicalName].BaselineCorrection.PulsePolarity = value;
+                    this.Instrument.Channels[this.PhysicalName].BaselineCorrection.PulsePolarity = (Bridge.BaselineCorrectionPulsePolarity)value;
                     this.PollInstrumentErrors();
                 }
             }
@@ -4387,7 +4387,7 @@ namespace Calvaza.AqMD3
 
                 // Arguments go in the order mode, pulse threshold, polarity, offset, which differs
                 // from the parameter order of accumulation baseline correction.
-                this.Instrument.Channels[this.PhysicalName].BaselineCorrection.Configure(mode, pulseThreshold, pulsePolarity, offset);
+                this.Instrument.Channels[this.PhysicalName].BaselineCorrection.Configure((Bridge.BaselineCorrectionMode)mode, pulseThreshold, (Bridge.BaselineCorrectionPulsePolarity)pulsePolarity, offset);
                 this.PollInstrumentErrors();
             }
         }

@@ -512,16 +512,16 @@ namespace Calvaza.AqMD3
 							offsetWithinRecord, 			// offsetWithinRecord
 							numberOfPointsPerRecord, 			// numberOfPointsPerRecord
 							ref	dataBuffer, 			// dataBuffer
-							ref	actualRecords, 			// actualRecords
-							ref	actualPointsPerRecord, 			// actualPointsPerRecord
-							ref	firstValidPointPerRecord, 			// firstValidPointPerRecord
-							ref	initialXOffset, 			// initialXOffset
-							ref	initialXTimeSeconds, 			// initialXTimeSeconds
-							ref	initialXTimeFraction, 			// initialXTimeFraction
-							ref	xIncrement, 			// xIncrement
-							ref	scale, 			// scale
-							ref	offset, 			// offset
-							ref	flags 			// flags
+							out	actualRecords, 			// actualRecords
+							out	actualPointsPerRecord, 			// actualPointsPerRecord
+							out	firstValidPointPerRecord, 			// firstValidPointPerRecord
+							out	initialXOffset, 			// initialXOffset
+							out	initialXTimeSeconds, 			// initialXTimeSeconds
+							out	initialXTimeFraction, 			// initialXTimeFraction
+							out	xIncrement, 			// xIncrement
+							out	scale, 			// scale
+							out	offset, 			// offset
+							out	flags 			// flags
 						);
 
 				// The count is reset before the loop, so a reused collection does not keep a count
@@ -648,16 +648,16 @@ namespace Calvaza.AqMD3
 							offsetWithinRecord, 			// offsetWithinRecord
 							numberOfPointsPerRecord, 			// numberOfPointsPerRecord
 							ref	dataBuffer, 			// dataBuffer
-							ref	actualRecords, 			// actualRecords
-							ref	actualPointsPerRecord, 			// actualPointsPerRecord
-							ref	firstValidPointPerRecord, 			// firstValidPointPerRecord
-							ref	initialXOffset, 			// initialXOffset
-							ref	initialXTimeSeconds, 			// initialXTimeSeconds
-							ref	initialXTimeFraction, 			// initialXTimeFraction
-							ref	xIncrement, 			// xIncrement
-							ref	scale, 			// scale
-							ref	offset, 			// offset
-							ref	flags 			// flags
+							out	actualRecords, 			// actualRecords
+							out	actualPointsPerRecord, 			// actualPointsPerRecord
+							out	firstValidPointPerRecord, 			// firstValidPointPerRecord
+							out	initialXOffset, 			// initialXOffset
+							out	initialXTimeSeconds, 			// initialXTimeSeconds
+							out	initialXTimeFraction, 			// initialXTimeFraction
+							out	xIncrement, 			// xIncrement
+							out	scale, 			// scale
+							out	offset, 			// offset
+							out	flags 			// flags
 						);
 
 				// This is the same object as ivibWaveforms, reached through the interface. The
@@ -777,16 +777,16 @@ namespace Calvaza.AqMD3
 							offsetWithinRecord, 			// offsetWithinRecord
 							numberOfPointsPerRecord, 			// numberOfPointsPerRecord
 							ref	dataBuffer, 			// dataBuffer
-							ref	actualRecords, 			// actualRecords
-							ref	actualPointsPerRecord, 			// actualPointsPerRecord
-							ref	firstValidPointPerRecord, 			// firstValidPointPerRecord
-							ref	initialXOffset, 			// initialXOffset
-							ref	initialXTimeSeconds, 			// initialXTimeSeconds
-							ref	initialXTimeFraction, 			// initialXTimeFraction
-							ref	xIncrement, 			// xIncrement
-							ref	scale, 			// scale
-							ref	offset, 			// offset
-							ref	flags 			// flags
+							out	actualRecords, 			// actualRecords
+							out	actualPointsPerRecord, 			// actualPointsPerRecord
+							out	firstValidPointPerRecord, 			// firstValidPointPerRecord
+							out	initialXOffset, 			// initialXOffset
+							out	initialXTimeSeconds, 			// initialXTimeSeconds
+							out	initialXTimeFraction, 			// initialXTimeFraction
+							out	xIncrement, 			// xIncrement
+							out	scale, 			// scale
+							out	offset, 			// offset
+							out	flags 			// flags
 						);
 
 				// The reset and count work as in the complex fetch.
@@ -899,16 +899,16 @@ namespace Calvaza.AqMD3
 							offsetWithinRecord, 			// offsetWithinRecord
 							numberOfPointsPerRecord, 			// numberOfPointsPerRecord
 							ref	dataBuffer, 			// dataBuffer
-							ref	actualRecords, 			// actualRecords
-							ref	actualPointsPerRecord, 			// actualPointsPerRecord
-							ref	firstValidPointPerRecord, 			// firstValidPointPerRecord
-							ref	initialXOffset, 			// initialXOffset
-							ref	initialXTimeSeconds, 			// initialXTimeSeconds
-							ref	initialXTimeFraction, 			// initialXTimeFraction
-							ref	xIncrement, 			// xIncrement
-							ref	scale, 			// scale
-							ref	offset, 			// offset
-							ref	flags 			// flags
+							out	actualRecords, 			// actualRecords
+							out	actualPointsPerRecord, 			// actualPointsPerRecord
+							out	firstValidPointPerRecord, 			// firstValidPointPerRecord
+							out	initialXOffset, 			// initialXOffset
+							out	initialXTimeSeconds, 			// initialXTimeSeconds
+							out	initialXTimeFraction, 			// initialXTimeFraction
+							out	xIncrement, 			// xIncrement
+							out	scale, 			// scale
+							out	offset, 			// offset
+							out	flags 			// flags
 						);
 
 				// Waveforms past actualRecords are left out of the valid count.

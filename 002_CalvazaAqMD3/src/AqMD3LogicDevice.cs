@@ -133,7 +133,7 @@ namespace Calvaza.AqMD3
 				using ( this.AcquireLock() )
 				{
 					this.CheckDisposed();
-					LogicDeviceStreamMode value = this.Instrument.LogicDevices[this.PhysicalName].StreamMode;
+					LogicDeviceStreamMode value = (LogicDeviceStreamMode)this.Instrument.LogicDevices[this.PhysicalName].StreamMode;
 					this.PollInstrumentErrors();
 					return value;
 				}
@@ -143,7 +143,7 @@ namespace Calvaza.AqMD3
 				using ( this.AcquireLock() )
 				{
 					this.CheckDisposed();
-					this.Instrument.LogicDevices[this.PhysicalName].StreamMode = value;
+					this.Instrument.LogicDevices[this.PhysicalName].StreamMode = (Bridge.LogicDeviceStreamMode)value;
 					this.PollInstrumentErrors();
 				}
 			}
@@ -247,7 +247,7 @@ namespace Calvaza.AqMD3
 				// The instrument fills the buffer in place and sets ActualElements and
 				// FirstValidElement, so readers must start at FirstValidElement rather than index
 				// zero.
-				this.Instrument.LogicDevices[this.PhysicalName].ReadIndirectInt32( id, startAddress, numElements, ref elements2.DataBuffer, ref elements2.ActualElements, ref elements2.FirstValidElement );
+				this.Instrument.LogicDevices[this.PhysicalName].ReadIndirectInt32( id, startAddress, numElements, ref elements2.DataBuffer, out elements2.ActualElements, out elements2.FirstValidElement );
 				this.PollInstrumentErrors();
 				return elements;
 			}
@@ -337,7 +337,7 @@ namespace Calvaza.AqMD3
 				String minor;
 				// The major part comes back as a number and the minor part as a string, and both
 				// are kept with the core id in the result.
-				this.Instrument.LogicDevices[this.PhysicalName].GetCoreVersion( coreId, out major, out minor );
+				this.Instrument.LogicDevices[this.PhysicalName].GetCoreVersion( (Bridge.LogicDeviceCore)coreId, out major, out minor );
 				CoreVersion value = new CoreVersion( coreId, major, minor );
 				this.PollInstrumentErrors();
 				return value;

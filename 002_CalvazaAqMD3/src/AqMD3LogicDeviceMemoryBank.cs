@@ -66,7 +66,7 @@ namespace Calvaza.AqMD3
 					// The parent's physical name selects the logic device, and this node's name
 					// then selects the bank inside it, so the same bank name may exist under
 					// several devices.
-					LogicDeviceMemoryBankAccessControl value = Instrument.LogicDevices[Parent.PhysicalName].MemoryBanks[PhysicalName].AccessControl;
+					LogicDeviceMemoryBankAccessControl value = (LogicDeviceMemoryBankAccessControl)Instrument.LogicDevices[Parent.PhysicalName].MemoryBanks[PhysicalName].AccessControl;
 					// Errors are polled after the instrument call and before returning, so a
 					// failed read raises instead of handing back a stale value.
 					PollInstrumentErrors();
@@ -82,7 +82,7 @@ namespace Calvaza.AqMD3
 					CheckDisposed();
 					// Errors are polled right after the write while still under the lock, so a
 					// rejected setting is reported to the caller that made it.
-					Instrument.LogicDevices[Parent.PhysicalName].MemoryBanks[PhysicalName].AccessControl = value;
+					Instrument.LogicDevices[Parent.PhysicalName].MemoryBanks[PhysicalName].AccessControl = (Bridge.LogicDeviceMemoryBankAccessControl)value;
 					PollInstrumentErrors();
 				}
 			}
@@ -98,7 +98,7 @@ namespace Calvaza.AqMD3
 				using (AcquireLock())
 				{
 					CheckDisposed();
-					LogicDeviceMemoryBankAccessMode value = Instrument.LogicDevices[Parent.PhysicalName].MemoryBanks[PhysicalName].AccessMode;
+					LogicDeviceMemoryBankAccessMode value = (LogicDeviceMemoryBankAccessMode)Instrument.LogicDevices[Parent.PhysicalName].MemoryBanks[PhysicalName].AccessMode;
 					PollInstrumentErrors();
 					return value;
 				}
@@ -110,7 +110,7 @@ namespace Calvaza.AqMD3
 				using (AcquireLock())
 				{
 					CheckDisposed();
-					Instrument.LogicDevices[Parent.PhysicalName].MemoryBanks[PhysicalName].AccessMode = value;
+					Instrument.LogicDevices[Parent.PhysicalName].MemoryBanks[PhysicalName].AccessMode = (Bridge.LogicDeviceMemoryBankAccessMode)value;
 					PollInstrumentErrors();
 				}
 			}

@@ -102,7 +102,7 @@ namespace Calvaza.AqMD3
                             ((global::Calvaza.AqMD3.IAqMD3TriggerEdge)this).Slope = Bridge.TriggerSlope.Negative;
                             break;
                         default:
-                            throw global::ZennoVex.Nimbus.ErrorService.ValueNotSupported("Coupling", value.ToString());
+                            throw global::ZennoVex.Nimbus.ErrorService.ValueNotSupported("Slope", value.ToString());
                     }
                     // PreDriverCallCodeBlock
                     // DriverCall
@@ -147,7 +147,7 @@ namespace Calvaza.AqMD3
                         localSlope = Bridge.TriggerSlope.Negative;
                         break;
                     default:
-                        throw global::ZennoVex.Nimbus.ErrorService.ValueNotSupported("Coupling", slope.ToString());
+                        throw global::ZennoVex.Nimbus.ErrorService.ValueNotSupported("Slope", slope.ToString());
                 }
                 ((global::Calvaza.AqMD3.IAqMD3TriggerEdge)this).Configure(level, localSlope);
                 // PostDriverCallCodeBlock
@@ -279,7 +279,7 @@ namespace Calvaza.AqMD3
             {
                 this.CheckDisposed();
                 // Configure on the glitch interface always throws, whatever its arguments.
-                throw global::ZennoVex.Nimbus.ErrorService.OperationNotSupported("IIviDigitizerTriggerGlitch", "Width");
+                throw global::ZennoVex.Nimbus.ErrorService.OperationNotSupported("IIviDigitizerTriggerGlitch", "Configure");
             }
         }
 
@@ -1476,7 +1476,7 @@ namespace Calvaza.AqMD3
                     {
                         throw global::ZennoVex.Nimbus.ErrorService.OperationNotSupportedForModel(GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, Session.InstrumentModel);
                     }
-                    throw global::ZennoVex.Nimbus.ErrorService.OperationNotSupported("IIviDigitizerTriggerWindow", "Configure");
+                    throw global::ZennoVex.Nimbus.ErrorService.OperationNotSupported("IIviDigitizerTriggerWindow", "Condition");
                 }
             }
 
@@ -1490,7 +1490,7 @@ namespace Calvaza.AqMD3
                     {
                         throw global::ZennoVex.Nimbus.ErrorService.OperationNotSupportedForModel(GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, Session.InstrumentModel);
                     }
-                    throw global::ZennoVex.Nimbus.ErrorService.OperationNotSupported("IIviDigitizerTriggerWindow", "Configure");
+                    throw global::ZennoVex.Nimbus.ErrorService.OperationNotSupported("IIviDigitizerTriggerWindow", "Condition");
                 }
             }
         }
@@ -1611,7 +1611,7 @@ namespace Calvaza.AqMD3
                 {
                     throw global::ZennoVex.Nimbus.ErrorService.OperationNotSupportedForModel(GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, Session.InstrumentModel);
                 }
-                throw global::ZennoVex.Nimbus.ErrorService.OperationNotSupported("IIviDigitizerTriggerWindow", "ThresholdLow");
+                throw global::ZennoVex.Nimbus.ErrorService.OperationNotSupported("IIviDigitizerTriggerWindow", "Configure");
             }
         }
 

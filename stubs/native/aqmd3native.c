@@ -301,7 +301,7 @@ static const attr_def_t attr_defs[] = {
     { 1150529, 's', 'I', 1 }, { 1150530, 's', 'I', 0 }, { 1150531, 's', 'I', 0 }, { 1150532, 'b', 'I', 0 },
     { 1150533, 'r', 'I', 0 }, { 1150534, 's', 'I', 0 }, { 1150535, 'i', 'I', 0 }, { 1150536, 'r', 'I', 0 },
     { 1150537, 'r', 'I', 0 }, { 1150538, 's', 'I', 1 }, { 1150539, 'i', 'I', 0 }, { 1150058, 's', 'I', 0 },
-    { 1150059, 's', 'I', 0 },
+    { 1150059, 's', 'I', 0 }, { 1150547, 'r', 'I', 1 },
 };
 
 static const attr_def_t *attr_def(unsigned id)
@@ -438,6 +438,7 @@ static void attr_value(session_t *s, const attr_def_t *d, const char *rc, int in
     case 1250518: v->r = 10e6; break;
     case 1250521: v->r = m->max_rate; break;
     case 1250524: v->r = board_temperature(s); break;
+    case 1150547: v->r = (64.0 + 8 * m->channels) / sample_rate(s); break; /* the input pipeline, in samples */
     case 1150508: v->i = s->state == COMPLETE; break;
     case 1150509: v->i = s->overflow; break;
     case 1150523:

@@ -124,6 +124,7 @@ namespace Calvaza.AqMD3.Bridge
         UserControlTriggerEnableSource TriggerEnableSource { get; set; }
         Int32 TriggerFactor { get; set; }
         UserControlTriggerSelection TriggerSelection { get; set; }
+        double ConnectorToUserCoreLatency { get; }
     }
 
     public interface ICalibration

@@ -130,12 +130,12 @@ namespace Calvaza.AqMD3.Bridge
 		/// Numbering starts at 1, so the default value of a TriggerType field (0) matches no named
 		/// member.
 		/// </summary>
-		TriggerEdge = 1,
-		TriggerWidth = 2,
-		TriggerRunt = 3,
-		TriggerGlitch = 4,
-		TriggerTV = 5,
-		TriggerWindow = 6,
+		Edge = 1,
+		Width = 2,
+		Runt = 3,
+		Glitch = 4,
+		TV = 5,
+		Window = 6,
 	}
 
 	public enum UserControlCountersMode

@@ -421,6 +421,12 @@ namespace Calvaza.AqMD3.Bridge
             set { SetAttributeViInt32(1150518u, value); }
         }
 
+        /// <summary>The delay, in seconds, from the input connector to the user firmware core.</summary>
+        double IAcquisitionUserControl.ConnectorToUserCoreLatency
+        {
+            get { return GetAttributeViReal64(1150547u); }
+        }
+
         UserControlTriggerSelection IAcquisitionUserControl.TriggerSelection
         {
             get { return (UserControlTriggerSelection)GetAttributeViInt32(1150519u); }
