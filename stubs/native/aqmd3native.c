@@ -140,7 +140,7 @@ typedef struct {
     long long acquired, acquisitions, processing_since;
     long long records, record_size;
     double rate, delay, holdoff, trigger_time, cal_temperature;
-    double clock_base, host_base;   /* instrument time = clock_base + (host now - host_base) */
+    double host_base;               /* the host time at which the time stamp counter restarted */
     int clock_pending;
 } session_t;
 
@@ -151,7 +151,7 @@ static double host_now(void)
     return t.tv_sec + t.tv_nsec * 1e-9;
 }
 
-static double instrument_time(session_t *s) { return s->clock_base + host_now() - s->host_base; }
+static double instrument_time(session_t *s) { return host_now() - s->host_base; }
 
 static session_t *session_of(void *api)
 {
@@ -509,10 +509,12 @@ static int check_value(session_t *s, const attr_def_t *d, const char *rc, int in
     return OK;
 }
 
-/* Sets the instrument clock from the time written in two parts, now or at the next initiate. */
+/*
+ * Setting the time restarts the time stamp counter, now or at the next initiate; the time
+ * written in two parts is the instant the counter restarts, which the driver keeps.
+ */
 static void apply_clock(session_t *s)
 {
-    s->clock_base = real_attr(s, NULL, 1150536, 0) + real_attr(s, NULL, 1150537, 0);
     s->host_base = host_now();
     s->clock_pending = 0;
 }
@@ -671,7 +673,6 @@ static void reset_state(session_t *s)
     s->datalock = 0;
     s->segmenting = 0;
     s->processing = 0;
-    s->clock_base = 0;
     s->host_base = host_now();
     s->clock_pending = 0;
 }
