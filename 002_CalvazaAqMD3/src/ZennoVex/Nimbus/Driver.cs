@@ -189,7 +189,15 @@ namespace ZennoVex.Nimbus
                     .Select(type => type.Name.Substring(1)).OrderBy(name => name, StringComparer.Ordinal).ToArray();
             }
 
-            internal string LogicalName { get { return String.Empty; } }
+            /// <summary>A resource name that is not an I/O address ("...::...") is a logical name.</summary>
+            internal string LogicalName
+            {
+                get
+                {
+                    string resource = m_driver.m_session.ResourceDescriptor;
+                    return resource.Contains("::") ? String.Empty : resource;
+                }
+            }
             internal string IOResourceDescriptor { get { return m_driver.m_session.ResourceDescriptor; } }
             internal string DriverSetup { get { return m_driver.m_session.DriverSetupText; } }
 
