@@ -1153,13 +1153,14 @@ EXPORT int ReadDigitizerRange(api_t *a, const char *stream, long long count, lon
     if (!int_attr(s, stream, 1150093, 1)) return fail(E_STATE, "Stream %s is disabled.", stream);
     int markers = strstr(stream, "Markers") != NULL;
     int n = markers ? s->model->streams : index;
-    snprintf(key, sizeof key, "avail:%d", n);
-    value_t *left = map_find(&s->values, key);
     snprintf(key, sizeof key, "read:%d", n);
     value_t *done = map_find(&s->values, key);
     if (!done) { done = map_put(&s->values, key); done->type = 'l'; }
+    snprintf(key, sizeof key, "avail:%d", n);
+    value_t *left = map_find(&s->values, key);
     long long have = left ? left->i : 0;
     long long take = count < capacity ? count : capacity;
+    input_t in = input_of(s, markers ? 1 : index);
     if (take > have) take = have;
     for (long long k = 0; k < take; k++, done->i++) {
         long long record = markers ? done->i / 4 : done->i / s->record_size;
@@ -1168,7 +1169,6 @@ EXPORT int ReadDigitizerRange(api_t *a, const char *stream, long long count, lon
             long long word = done->i % 4;
             values[k] = word == 0 ? (int)record : word == 1 ? (int)floor(t) : word == 2 ? (int)((t - floor(t)) * 1e9) : (int)s->record_size;
         } else {
-            input_t in = input_of(s, index);
             values[k] = (int)code(&in, volts(s, &in, record, done->i % s->record_size), 16);
         }
     }
