@@ -154,9 +154,6 @@ namespace ZennoVex.Nimbus
             {
                 m_driver = driver;
                 m_assembly = driver.GetType().Assembly;
-                RangeCheck = driver.m_session.InitOptions.RangeCheck;
-                Cache = driver.m_session.InitOptions.Cache;
-                QueryInstrumentStatus = driver.m_session.InitOptions.QueryInstrumentStatus;
             }
 
             internal IIviDriverOperation DriverOperation { get { return (IIviDriverOperation)m_driver; } }

@@ -62,17 +62,6 @@ namespace Calvaza.AqMD3.Bridge
             }
         }
 
-        private static void AllocateRecordArrays(long numRecords, out long[] actualPoints, out long[] firstValidElement, out double[] initialXOffset, out double[] initialXTimeSeconds, out double[] initialXTimeFraction, out int[] flags)
-        {
-            long count = numRecords > 0 ? numRecords : 0;
-            actualPoints = new long[count];
-            firstValidElement = new long[count];
-            initialXOffset = new double[count];
-            initialXTimeSeconds = new double[count];
-            initialXTimeFraction = new double[count];
-            flags = new int[count];
-        }
-
         private unsafe void FetchShortRecords(long firstRecord, long numRecords, long offsetWithinRecord, long numPointsPerRecord, long arraySize, short* data, out long actualRecords, out long[] actualPoints, out long[] firstValidElement, out double[] initialXOffset, out double[] initialXTimeSeconds, out double[] initialXTimeFraction, out double xIncrement, out double scaleFactor, out double scaleOffset, out int[] flags)
         {
             AllocateRecordArrays(numRecords, out actualPoints, out firstValidElement, out initialXOffset, out initialXTimeSeconds, out initialXTimeFraction, out flags);

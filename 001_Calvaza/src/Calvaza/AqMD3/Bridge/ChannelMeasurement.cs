@@ -63,16 +63,6 @@ namespace Calvaza.AqMD3.Bridge
             CommitTransaction(&transaction);
         }
 
-        /// <summary>Per-record outputs: one entry for each record asked for.</summary>
-        private static void AllocateRecordArrays(long numRecords, out long[] actualPoints, out long[] firstValidPoint, out double[] initialXTimeSeconds, out double[] initialXTimeFraction)
-        {
-            long count = numRecords > 0 ? numRecords : 0;
-            actualPoints = new long[count];
-            firstValidPoint = new long[count];
-            initialXTimeSeconds = new double[count];
-            initialXTimeFraction = new double[count];
-        }
-
         private unsafe void FetchWaveformReal64Core(ref double[] waveformArray, out long actualPoints, out long firstValidPoint, out double initialXOffset, out double initialXTimeSeconds, out double initialXTimeFraction, out double xIncrement, out double scaleFactor, out double scaleOffset)
         {
             long size;
@@ -176,8 +166,7 @@ namespace Calvaza.AqMD3.Bridge
         {
             long size;
             PrepareWaveformArray(ref waveformArray, numRecords, offsetWithinRecord, numPointsPerRecord, out size);
-            AllocateRecordArrays(numRecords, out actualPoints, out firstValidPoint, out initialXTimeSeconds, out initialXTimeFraction);
-            initialXOffset = new double[actualPoints.Length];
+            AllocateRecordArrays(numRecords, out actualPoints, out firstValidPoint, out initialXOffset, out initialXTimeSeconds, out initialXTimeFraction, out _);
             fixed (double* data = waveformArray, offset = initialXOffset, seconds = initialXTimeSeconds, fraction = initialXTimeFraction, increment = &xIncrement)
             fixed (long* records = &actualRecords, points = actualPoints, first = firstValidPoint)
             {
@@ -191,8 +180,7 @@ namespace Calvaza.AqMD3.Bridge
         {
             long size;
             PrepareWaveformArray(ref waveformArray, numRecords, offsetWithinRecord, numPointsPerRecord, out size);
-            AllocateRecordArrays(numRecords, out actualPoints, out firstValidPoint, out initialXTimeSeconds, out initialXTimeFraction);
-            initialXOffset = new double[actualPoints.Length];
+            AllocateRecordArrays(numRecords, out actualPoints, out firstValidPoint, out initialXOffset, out initialXTimeSeconds, out initialXTimeFraction, out _);
             fixed (int* data = waveformArray)
             fixed (double* offset = initialXOffset, seconds = initialXTimeSeconds, fraction = initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
             fixed (long* records = &actualRecords, points = actualPoints, first = firstValidPoint)
@@ -205,8 +193,7 @@ namespace Calvaza.AqMD3.Bridge
         {
             long size;
             PrepareWaveformArray(ref waveformArray, numRecords, offsetWithinRecord, numPointsPerRecord, out size);
-            AllocateRecordArrays(numRecords, out actualPoints, out firstValidPoint, out initialXTimeSeconds, out initialXTimeFraction);
-            initialXOffset = new double[actualPoints.Length];
+            AllocateRecordArrays(numRecords, out actualPoints, out firstValidPoint, out initialXOffset, out initialXTimeSeconds, out initialXTimeFraction, out _);
             fixed (short* data = waveformArray)
             fixed (double* offset = initialXOffset, seconds = initialXTimeSeconds, fraction = initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
             fixed (long* records = &actualRecords, points = actualPoints, first = firstValidPoint)
@@ -219,8 +206,7 @@ namespace Calvaza.AqMD3.Bridge
         {
             long size;
             PrepareWaveformArray(ref waveformArray, numRecords, offsetWithinRecord, numPointsPerRecord, out size);
-            AllocateRecordArrays(numRecords, out actualPoints, out firstValidPoint, out initialXTimeSeconds, out initialXTimeFraction);
-            initialXOffset = new double[actualPoints.Length];
+            AllocateRecordArrays(numRecords, out actualPoints, out firstValidPoint, out initialXOffset, out initialXTimeSeconds, out initialXTimeFraction, out _);
             fixed (sbyte* data = waveformArray)
             fixed (double* offset = initialXOffset, seconds = initialXTimeSeconds, fraction = initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
             fixed (long* records = &actualRecords, points = actualPoints, first = firstValidPoint)
@@ -237,8 +223,7 @@ namespace Calvaza.AqMD3.Bridge
         {
             long size;
             PrepareWaveformArray(ref waveformArray, numRecords, offsetWithinRecord, numPointsPerRecord, out size);
-            AllocateRecordArrays(numRecords, out actualPoints, out firstValidPoint, out initialXTimeSeconds, out initialXTimeFraction);
-            flags = new int[actualPoints.Length];
+            AllocateRecordArrays(numRecords, out actualPoints, out firstValidPoint, out _, out initialXTimeSeconds, out initialXTimeFraction, out flags);
             fixed (int* data = waveformArray, averages = &actualAverages, flag = flags)
             fixed (double* offset = &initialXOffset, seconds = initialXTimeSeconds, fraction = initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
             fixed (long* records = &actualRecords, points = actualPoints, first = firstValidPoint)
@@ -251,8 +236,7 @@ namespace Calvaza.AqMD3.Bridge
         {
             long size;
             PrepareWaveformArray(ref waveformArray, numRecords, offsetWithinRecord, numPointsPerRecord, out size);
-            AllocateRecordArrays(numRecords, out actualPoints, out firstValidPoint, out initialXTimeSeconds, out initialXTimeFraction);
-            flags = new int[actualPoints.Length];
+            AllocateRecordArrays(numRecords, out actualPoints, out firstValidPoint, out _, out initialXTimeSeconds, out initialXTimeFraction, out flags);
             fixed (double* data = waveformArray, offset = &initialXOffset, seconds = initialXTimeSeconds, fraction = initialXTimeFraction, increment = &xIncrement)
             fixed (int* averages = &actualAverages, flag = flags)
             fixed (long* records = &actualRecords, points = actualPoints, first = firstValidPoint)

@@ -89,6 +89,18 @@ namespace Calvaza.AqMD3.Bridge
             }
         }
 
+        /// <summary>The per-record outputs of a multi-record fetch: one entry for each record asked for.</summary>
+        internal static void AllocateRecordArrays(long numRecords, out long[] actualPoints, out long[] firstValidElement, out double[] initialXOffset, out double[] initialXTimeSeconds, out double[] initialXTimeFraction, out int[] flags)
+        {
+            long count = numRecords > 0 ? numRecords : 0;
+            actualPoints = new long[count];
+            firstValidElement = new long[count];
+            initialXOffset = new double[count];
+            initialXTimeSeconds = new double[count];
+            initialXTimeFraction = new double[count];
+            flags = new int[count];
+        }
+
         /// <summary>Commits the queued writes of a transaction and reports a failed commit.</summary>
         internal static unsafe void CommitTransaction(AttributeTransaction* transaction)
         {
