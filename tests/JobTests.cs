@@ -69,7 +69,7 @@ namespace Calvaza.AqMD3.Tests
         [Fact]
         public void Identity_InstrumentInfoAndUtility()
         {
-            using (AqMD3 driver = Open())
+            using (AqMD3 driver = Open("U5303A", ", RangeCheck=false"))
             {
                 IIviDriverIdentity identity = driver.Identity;
                 Assert.Equal("Calvaza", identity.InstrumentManufacturer);
@@ -95,9 +95,12 @@ namespace Calvaza.AqMD3.Tests
                 driver.Acquisition.RecordSize = 64;
                 driver.Utility.Reset();
                 Assert.Equal(1024, driver.Acquisition.RecordSize);
+                driver.Channels["Channel1"].Range = 20;
                 driver.Acquisition.RecordSize = 64;
                 driver.Utility.ResetWithDefaults();
                 Assert.Equal(1024, driver.Acquisition.RecordSize);
+                driver.Channels["Channel1"].Range = 20;
+                Assert.False(driver.DriverOperation.RangeCheck);
             }
         }
 
@@ -238,7 +241,8 @@ namespace Calvaza.AqMD3.Tests
         [Fact]
         public void DDCCores_ConfigureAndFetchComplexAndRawData()
         {
-            using (AqMD3 driver = Open())
+            // In simulation the DDC settings stay in the driver; without it they reach the instrument.
+            using (AqMD3 driver = new AqMD3("PXI0::1::INSTR", true, false, "Simulate=false, DriverSetup= Model=U5303A"))
             {
                 IAqMD3DDCCore core = driver.DDCCores["DDCCore1"];
                 core.CenterFrequency = 9e6;
@@ -255,8 +259,11 @@ namespace Calvaza.AqMD3.Tests
                 IAqMD3DDCWaveformCollection<AqMD3ComplexSampleInt16> complex = core.FetchMultiRecordWaveform(0, 2, 0, 64, (IAqMD3DDCWaveformCollection<AqMD3ComplexSampleInt16>)null);
                 Assert.Equal(2, complex.ValidWaveformCount);
                 Assert.Equal(64, complex[1].ValidPointCount);
-                AqMD3ComplexSampleInt16 sample = complex[0][0];
-                Assert.InRange(Math.Sqrt(sample.I * (double)sample.I + sample.Q * (double)sample.Q), 3276 * 0.98, 3277 * 1.02);
+                Assert.Equal(4e-9, complex[0].IntervalPerPoint.TotalSeconds, 15);
+                AqMD3ComplexSampleInt16 sample = complex[0][0], next = complex[0][1];
+                Assert.InRange(Math.Sqrt(sample.I * (double)sample.I + sample.Q * (double)sample.Q), 6552, 6555);
+                double turn = Math.Atan2(next.Q, next.I) - Math.Atan2(sample.Q, sample.I);
+                Assert.Equal(2 * Math.PI * (20e6 - 9e6) * 4e-9, Math.IEEERemainder(turn, 2 * Math.PI), 1e-3);
 
                 IAqMD3DDCRawWaveformCollection<int> raw = core.FetchMultiRecordRawWaveform(0, 2, 0, 64, (IAqMD3DDCRawWaveformCollection<int>)null);
                 Assert.Equal(2, raw.ValidWaveformCount);
@@ -312,6 +319,8 @@ namespace Calvaza.AqMD3.Tests
                 string wave = TempFile();
                 File.WriteAllLines(wave, new[] { "0", "1e-6", "3e-6" });
                 external.SelfTrigger.CustomWave.LoadConfigurationFile(wave);
+                File.WriteAllLines(wave, new[] { "0", "not-a-time" });
+                Assert.Contains("'not-a-time'", Assert.Throws<OutOfRangeException>(() => external.SelfTrigger.CustomWave.LoadConfigurationFile(wave)).Message);
                 File.Delete(wave);
             }
         }
@@ -393,11 +402,14 @@ namespace Calvaza.AqMD3.Tests
                 summit.Acquisition.NumberOfAverages = 16;
                 Assert.Equal(16, summit.Acquisition.NumberOfAverages);
 
+                PrecisionDateTime epoch = PrecisionDateTime.Now;
+                summit.TimeReference.Time = epoch;
+                channel.DataInversionEnabled = true;
                 summit.Acquisition.ConfigureAcquisition(1, 50, 1e9);
                 summit.Acquisition.Initiate();
-                double plain = channel.Measurement.FetchWaveform((IWaveform<double>)null)[3];
-                channel.DataInversionEnabled = true;
-                Assert.Equal(-plain, channel.Measurement.FetchWaveform((IWaveform<double>)null)[3], 9);
+                IWaveform<double> inverted = channel.Measurement.FetchWaveform((IWaveform<double>)null);
+                double t = inverted.TriggerTime.SecondsSinceEpoch - epoch.SecondsSinceEpoch + inverted.TriggerTime.SecondsFractional - epoch.SecondsFractional;
+                Assert.All(Enumerable.Range(0, 50), p => Assert.Equal(-0.1 * Math.Sin(2 * Math.PI * 1e7 * (t + p * 1e-9)), inverted[p], 2e-4));
             }
             using (AqMD3 resort = Open("SA220P"))
             {
@@ -439,6 +451,14 @@ namespace Calvaza.AqMD3.Tests
                 IAqMD3StreamElements<int> markers = driver.Streams["StreamMarkers"].FetchDataInt32(8, null);
                 Assert.Equal(new[] { 0, 1 }, new[] { markers[0], markers[4] });
                 Assert.Equal(100, markers[3]);
+
+                driver.Acquisition.ConfigureAcquisition(2, 128, 1e9);
+                driver.Acquisition.Initiate();
+                elements = samples.FetchDataInt32(256, null);
+                IWaveformCollection<short> codes = driver.Channels["Channel1"].MultiRecordMeasurement.FetchMultiRecordWaveform(0, 2, 0, 128, (IWaveformCollection<short>)null);
+                Assert.Equal(Enumerable.Range(0, 256).Select(k => (int)codes[k / 128][k % 128]), Enumerable.Range(0, 256).Select(k => elements[k]));
+                markers = driver.Streams["StreamMarkers"].FetchDataInt32(8, null);
+                Assert.Equal(new[] { 0, 1, 128 }, new[] { markers[0], markers[4], markers[3] });
             }
         }
 

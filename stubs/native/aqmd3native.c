@@ -664,9 +664,12 @@ EXPORT int CommitTransactionItems(tvector_t *vector)
 
 /* ---------------------------------------------------------------- session */
 
+/* Range checking is a session option, not instrument state: a reset keeps it. */
 static void reset_state(session_t *s)
 {
+    value_t range_check = { .type = 'b', .i = int_attr(s, NULL, 1150522, 1) };
     map_clear(&s->attrs);
+    if (!range_check.i) write_value(s, NULL, 1150522, &range_check, 1);
     s->state = IDLE;
     s->acquired = 0;
     s->overflow = 0;
@@ -822,13 +825,15 @@ static void complete(session_t *s)
     s->fetched = 0;
     s->trigger_time = instrument_time(s);
     if (s->datalock == 1) s->datalock = 2;
+    /* Each acquisition's stream data replaces what was left unread and is read from its first record. */
     if (int_attr(s, NULL, 1150506, 0) != 0)
         for (int n = 1; n <= s->model->streams; n++) {
+            snprintf(key, sizeof key, "read:%d", n);
+            map_put(&s->values, key)->type = 'l';
             snprintf(key, sizeof key, "avail:%d", n);
-            value_t *available = map_find(&s->values, key);
-            long long more = n < s->model->streams ? s->records * s->record_size : 4 * s->records;
-            if (available) available->i += more;
-            else { available = map_put(&s->values, key); available->type = 'l'; available->i = more; }
+            value_t *available = map_put(&s->values, key);
+            available->type = 'l';
+            available->i = n < s->model->streams ? s->records * s->record_size : 4 * s->records;
         }
 }
 
@@ -1256,7 +1261,12 @@ EXPORT int ConfigureDigitizerChannel(api_t *a, const char *source, const char *p
     for (char *line = strtok_r(text, "\r\n", &saveptr); line; line = strtok_r(NULL, "\r\n", &saveptr)) {
         char *end;
         double t = strtod(line, &end);
-        if (end == line) { free(text); value_free(wave); return fail(E_VALUE, "'%s' is not a pulse time in '%s'.", line, path); }
+        if (end == line) {
+            int status = fail(E_VALUE, "'%s' is not a pulse time in '%s'.", line, path);
+            free(text);
+            value_free(wave);
+            return status;
+        }
         wave->a = realloc(wave->a, (wave->n + 1) * sizeof(double));
         wave->a[wave->n++] = t;
     }
