@@ -19,7 +19,6 @@ namespace Calvaza.AqMD3.Tests
                 Assert.True(driver.DriverOperation.RangeCheck);
                 Assert.Equal("SA230P", driver.Identity.InstrumentModel);
                 Assert.Throws<OperationNotSupportedException>(() => driver.DriverOperation.Simulate = false);
-                Assert.Throws<OperationNotSupportedException>(() => driver.DriverOperation.ResetInterchangeCheck());
             }
             Assert.Throws<InvalidOptionValueException>(() => new AqMD3("PXI0::1::INSTR", false, false, "Simulate=maybe"));
             Assert.Throws<InvalidOptionValueException>(() => new AqMD3("PXI0::1::INSTR", false, false, "Simulate=true, Speed=1"));

@@ -300,8 +300,8 @@ namespace Calvaza.AqMD3
                 }
 
                 AqMD3StreamElements<int> streamElements = elements as AqMD3StreamElements<int>;
-                // The buffer and the three counters are passed by ref, so the instrument fills
-                // them in place. The caller reads the data, the available and actual counts and
+                // The buffer is passed by ref and the three counters by out, so the instrument
+                // fills them in place. The caller reads the data, the available and actual counts and
                 // the first valid index from the same object it passed in.
                 Instrument.Streams[PhysicalName].FetchDataInt32(nbrElementsToFetch, ref streamElements.DataBuffer, out streamElements.AvailableElements, out streamElements.ActualElements, out streamElements.FirstValidElement);
                 // The same instance is returned, never a copy, so a caller reusing one buffer sees

@@ -215,10 +215,9 @@ namespace ZennoVex.Nimbus
                 }
             }
 
-            /// <summary>This driver keeps no interchangeability state to reset.</summary>
+            /// <summary>This driver keeps no interchangeability state, so there is nothing to reset and the call returns.</summary>
             internal void ResetInterchangeCheck()
             {
-                throw ErrorService.OperationNotSupported("IIviDriverOperation", "ResetInterchangeCheck");
             }
 
             /// <summary>Forgets every value kept for simulation by the repeated capabilities.</summary>
