@@ -224,6 +224,11 @@ namespace Calvaza.AqMD3.Tests
                 Assert.Equal(50, records[2].ValidPointCount);
                 Assert.Equal(10e-9, records[0].StartTime.TotalSeconds, 12);
                 Assert.Equal(read.GetScaled(30), records[0][20], 4);
+                double next = records[1][0];
+                records[0].PutElements(40, new double[50]);
+                Assert.Equal(next, records[1][0]);
+                Assert.Throws<InvalidOperationException>(() => channel.MultiRecordMeasurement.FetchMultiRecordWaveform(1, 2, 0, 50, driver.Acquisition.CreateWaveformCollectionDouble(1, 50)));
+                Assert.Throws<InvalidOperationException>(() => channel.MultiRecordMeasurement.FetchMultiRecordWaveform(0, 1, 10, 50, driver.Acquisition.CreateWaveformCollectionDouble(1, 40)));
 
                 driver.Acquisition.Mode = AcquisitionMode.Averager;
                 driver.Acquisition.NumberOfAverages = 8;
@@ -233,6 +238,9 @@ namespace Calvaza.AqMD3.Tests
                 Assert.Equal(8, sums.ActualAverages);
                 Assert.Equal(8 * codes[5], sums[0][5]);
                 Assert.Equal(codes.GetScaled(5), sums[0].GetScaled(5), 9);
+                Assert.Throws<OutOfRangeException>(() => sums[0][100]);
+                Assert.Throws<OutOfRangeException>(() => sums[0][100] = 1);
+                Assert.Throws<InvalidOperationException>(() => channel.Measurement.FetchAccumulatedWaveform(1, 2, 0, 100, driver.Acquisition.CreateAccumulatedWaveformCollectionInt32(1, 100)));
 
                 Assert.Throws<ArgumentException>(() => channel.Measurement.FetchWaveform(new ForeignWaveform()));
             }
@@ -254,7 +262,7 @@ namespace Calvaza.AqMD3.Tests
                 Assert.Equal(4, core.DecimationNumerator);
                 Assert.Equal(90, core.LOInitialPhase);
 
-                driver.Acquisition.ConfigureAcquisition(2, 64, 1e9);
+                driver.Acquisition.ConfigureAcquisition(3, 64, 1e9);
                 driver.Acquisition.Initiate();
                 IAqMD3DDCWaveformCollection<AqMD3ComplexSampleInt16> complex = core.FetchMultiRecordWaveform(0, 2, 0, 64, (IAqMD3DDCWaveformCollection<AqMD3ComplexSampleInt16>)null);
                 Assert.Equal(2, complex.ValidWaveformCount);
@@ -264,11 +272,23 @@ namespace Calvaza.AqMD3.Tests
                 Assert.InRange(Math.Sqrt(sample.I * (double)sample.I + sample.Q * (double)sample.Q), 6552, 6555);
                 double turn = Math.Atan2(next.Q, next.I) - Math.Atan2(sample.Q, sample.I);
                 Assert.Equal(2 * Math.PI * (20e6 - 9e6) * 4e-9, Math.IEEERemainder(turn, 2 * Math.PI), 1e-3);
+                Assert.Throws<OutOfRangeException>(() => complex[0][64]);
+                Assert.Throws<OutOfRangeException>(() => complex[0][64] = sample);
+                int slots = 0;
+                foreach (object waveform in (System.Collections.IEnumerable)core.FetchMultiRecordWaveform(0, 2, 0, 64, driver.Acquisition.CreateDDCWaveformCollectionComplexSampleInt16(3, 64))) { slots++; }
+                Assert.Equal(2, slots);
+                Assert.Throws<InvalidOperationException>(() => core.FetchMultiRecordWaveform(1, 2, 0, 64, driver.Acquisition.CreateDDCWaveformCollectionComplexSampleInt16(1, 64)));
 
                 IAqMD3DDCRawWaveformCollection<int> raw = core.FetchMultiRecordRawWaveform(0, 2, 0, 64, (IAqMD3DDCRawWaveformCollection<int>)null);
                 Assert.Equal(2, raw.ValidWaveformCount);
+                Assert.Equal(2, core.FetchMultiRecordRawWaveform(0, 2, 0, 64, driver.Acquisition.CreateDDCRawWaveformCollectionInt32(3, 128)).Count());
                 Assert.Equal(sample.I, raw[0][0]);
                 Assert.Equal(sample.Q, raw[0][1]);
+                Assert.Equal(128, ((AqMD3DDCRawWaveform<int>)raw[0]).Data.Count);
+                Assert.Throws<OutOfRangeException>(() => raw[0][128]);
+                Assert.Throws<OutOfRangeException>(() => raw[0][128] = 1);
+                raw[0].FirstValidElement = 2;
+                Assert.Equal(130, raw[0].GetAllElements().Length);
             }
         }
 

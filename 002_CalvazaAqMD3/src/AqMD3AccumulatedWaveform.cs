@@ -206,27 +206,27 @@ namespace Calvaza.AqMD3
 
         /// <summary>
         /// The indexer is offset by _firstSampleIndex into the shared buffer and checked only
-        /// against _validPointCount. The exception message reports that count as the upper limit.
+        /// against _validPointCount. The exception message reports the last valid index.
         /// </summary>
         public T this[long index]
         {
             get
             {
-                if (index < 0 || this._validPointCount < index)
+                if (index < 0 || this._validPointCount <= index)
                 {
                     throw new OutOfRangeException(string.Format(
                         "Data array index has to be between 0 and {0}, got {1}.",
-                        this._validPointCount, index));
+                        this._validPointCount - 1, index));
                 }
                 return this.CollectionRef.DataBuffer[this._firstSampleIndex + index];
             }
             set
             {
-                if (index < 0 || this._validPointCount < index)
+                if (index < 0 || this._validPointCount <= index)
                 {
                     throw new OutOfRangeException(string.Format(
                         "Data array index has to be between 0 and {0}, got {1}.",
-                        this._validPointCount, index));
+                        this._validPointCount - 1, index));
                 }
                 this.CollectionRef.DataBuffer[this._firstSampleIndex + index] = value;
             }

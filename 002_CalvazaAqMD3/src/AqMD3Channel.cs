@@ -3437,8 +3437,8 @@ namespace Calvaza.AqMD3
                 double offset;
                 int[] accumulatedWaveformFlags = null;
 
-                // A collection made here is requested with the full numberOfRecords and
-                // numberOfPointsPerRecord, while the checks below ask only for the differences.
+                // A collection made here is requested with the same numberOfRecords and
+                // numberOfPointsPerRecord that the checks below ask for.
                 if (null == waveforms)
                 {
                     waveforms = this.Root.Acquisition.CreateAccumulatedWaveformCollectionInt32(numberOfRecords, numberOfPointsPerRecord);
@@ -3457,16 +3457,14 @@ namespace Calvaza.AqMD3
                         "FetchAccumulatedWaveform");
                 }
                 
-                // The size checks work on differences, not on the raw counts. With firstRecord 2
-                // and numberOfRecords 10, the collection must hold at least 8 waveforms. When
-                // firstRecord equals or exceeds numberOfRecords, the difference is zero or
-                // negative and any collection passes.
-                long requestedRecords = numberOfRecords - firstRecord;
-                // The point check uses the same subtraction. With offsetWithinRecord 100 and
-                // numberOfPointsPerRecord 1000, each waveform needs room for 900 points. An offset
-                // at or above the point count leaves a requirement of zero or less, which every
-                // collection meets.
-                long requestedPointsPerRecord = numberOfPointsPerRecord - offsetWithinRecord;
+                // The fetch returns up to numberOfRecords records from firstRecord on. With
+                // firstRecord 2 and numberOfRecords 10, the collection must hold at least 10
+                // waveforms.
+                long requestedRecords = numberOfRecords;
+                // Each record holds numberOfPointsPerRecord points from offsetWithinRecord on. With
+                // offsetWithinRecord 100 and numberOfPointsPerRecord 1000, each waveform needs
+                // room for 1000 points.
+                long requestedPointsPerRecord = numberOfPointsPerRecord;
                 // Both size checks throw before any bridge call, so a collection that is too small
                 // is left exactly as the caller passed it.
                 if (typedWaveforms.WaveformCount < requestedRecords)
@@ -3478,8 +3476,7 @@ namespace Calvaza.AqMD3
                 }
 
                 // WaveformCapacity is compared with the per-record requirement, not with the total
-                // buffer. Eight waveforms of capacity 900 pass a request whose differences come to
-                // 8 records of 900 points.
+                // buffer. Eight waveforms of capacity 900 pass a request of 8 records of 900 points.
                 if (typedWaveforms.WaveformCapacity < requestedPointsPerRecord)
                 {
                     throw new InvalidOperationException(string.Format(
@@ -3584,8 +3581,8 @@ namespace Calvaza.AqMD3
                 double xIncrement;
                 int[] accumulatedWaveformFlags = null;
 
-                // A collection made here is sized from the full requested counts, while the checks
-                // below use the differences.
+                // A collection made here is sized from the requested counts that the checks below
+                // use.
                 if (null == waveforms)
                 {
                     waveforms = this.Root.Acquisition.CreateAccumulatedWaveformCollectionDouble(numberOfRecords, numberOfPointsPerRecord);
@@ -3605,8 +3602,8 @@ namespace Calvaza.AqMD3
                 // With firstRecord 0 and numberOfRecords 4, at least 4 waveforms are needed. With
                 // offsetWithinRecord 0 and numberOfPointsPerRecord 500, each needs room for 500
                 // points.
-                long requestedRecords = numberOfRecords - firstRecord;
-                long requestedPointsPerRecord = numberOfPointsPerRecord - offsetWithinRecord;
+                long requestedRecords = numberOfRecords;
+                long requestedPointsPerRecord = numberOfPointsPerRecord;
                 // A record shortfall throws before any data is written into the caller's
                 // collection.
                 if (typedWaveforms.WaveformCount < requestedRecords)
@@ -3617,7 +3614,7 @@ namespace Calvaza.AqMD3
                         requestedRecords));
                 }
 
-                // The capacity check is per waveform against the per-record difference.
+                // The capacity check is per waveform against the points per record.
                 if (typedWaveforms.WaveformCapacity < requestedPointsPerRecord)
                 {
                     throw new InvalidOperationException(string.Format(
@@ -3711,8 +3708,8 @@ namespace Calvaza.AqMD3
                 double xIncrement;
                 if (null == waveforms)
                 {
-                    // A collection made here is requested with the full counts; the checks below
-                    // use the differences.
+                    // A collection made here is requested with the counts that the checks below
+                    // use.
                     waveforms = this.Root.Acquisition.CreateWaveformCollectionDouble(numberOfRecords, numberOfPointsPerRecord);
                 }
 
@@ -3726,12 +3723,12 @@ namespace Calvaza.AqMD3
                         "FetchMultiRecordWaveform");
                 }
 
-                // With firstRecord 3 and numberOfRecords 5, only 2 waveforms are required. A
-                // firstRecord at or above numberOfRecords requires none.
-                long requestedRecords = numberOfRecords - firstRecord;
+                // With firstRecord 3 and numberOfRecords 5, records 3 to 7 come back, so 5
+                // waveforms are required.
+                long requestedRecords = numberOfRecords;
                 // With offsetWithinRecord 20 and numberOfPointsPerRecord 100, each waveform must
-                // hold 80 points.
-                long requestedPointsPerRecord = numberOfPointsPerRecord - offsetWithinRecord;
+                // hold 100 points.
+                long requestedPointsPerRecord = numberOfPointsPerRecord;
                 // Throws before the bridge call, so the caller's collection is untouched.
                 if(typedWaveforms.WaveformCount < requestedRecords)
                 {
@@ -3840,11 +3837,11 @@ namespace Calvaza.AqMD3
                         "FetchMultiRecordWaveform");
                 }
 
-                // firstRecord 1 and numberOfRecords 6 require 5 waveforms.
-                long requestedRecords = numberOfRecords - firstRecord;
+                // firstRecord 1 and numberOfRecords 6 require 6 waveforms.
+                long requestedRecords = numberOfRecords;
                 // offsetWithinRecord 0 and numberOfPointsPerRecord 256 require 256 points per
                 // waveform.
-                long requestedPointsPerRecord = numberOfPointsPerRecord - offsetWithinRecord;
+                long requestedPointsPerRecord = numberOfPointsPerRecord;
                 if (typedWaveforms.WaveformCount < requestedRecords)
                 {
                     throw new InvalidOperationException(string.Format(
@@ -3949,10 +3946,10 @@ namespace Calvaza.AqMD3
                         "FetchMultiRecordWaveform");
                 }
 
-                // Required waveforms equal numberOfRecords minus firstRecord.
-                long requestedRecords = numberOfRecords - firstRecord;
-                // Required points equal numberOfPointsPerRecord minus offsetWithinRecord.
-                long requestedPointsPerRecord = numberOfPointsPerRecord - offsetWithinRecord;
+                // Required waveforms equal numberOfRecords.
+                long requestedRecords = numberOfRecords;
+                // Required points equal numberOfPointsPerRecord.
+                long requestedPointsPerRecord = numberOfPointsPerRecord;
                 if (typedWaveforms.WaveformCount < requestedRecords)
                 {
                     throw new InvalidOperationException(string.Format(
@@ -4058,10 +4055,10 @@ namespace Calvaza.AqMD3
                         "FetchMultiRecordWaveform");
                 }
 
-                // Required waveforms equal numberOfRecords minus firstRecord.
-                long requestedRecords = numberOfRecords - firstRecord;
-                // Required points equal numberOfPointsPerRecord minus offsetWithinRecord.
-                long requestedPointsPerRecord = numberOfPointsPerRecord - offsetWithinRecord;
+                // Required waveforms equal numberOfRecords.
+                long requestedRecords = numberOfRecords;
+                // Required points equal numberOfPointsPerRecord.
+                long requestedPointsPerRecord = numberOfPointsPerRecord;
                 if (typedWaveforms.WaveformCount < requestedRecords)
                 {
                     throw new InvalidOperationException(string.Format(

@@ -451,8 +451,7 @@ namespace Calvaza.AqMD3
 				if (waveforms == null)
 				{
                     // A null argument is allowed. The collection is then sized to the full
-                    // request, so the capacity checks below pass for any firstRecord and offset
-                    // that are not negative.
+                    // request, so the checks below pass.
                     waveforms = Root.Acquisition.CreateDDCWaveformCollectionComplexSampleInt16(numberOfRecords, numberOfPointsPerRecord);
 				}
                 // Only a collection of this driver's own concrete type can be filled, because the
@@ -469,16 +468,15 @@ namespace Calvaza.AqMD3
 																	"FetchMultiRecordWaveform"
 																  );
 				}
-				// recordsSize is the count asked for minus the first index, e.g. firstRecord 2 and
-				// numberOfRecords 10 give 8. The collection must hold at least that many waveforms
-				// or the fetch stops here, before any instrument call.
-				long recordsSize = numberOfRecords - firstRecord;
+				// recordsSize is the count asked for, e.g. firstRecord 2 and numberOfRecords 10
+				// give 10. The collection must hold at least that many waveforms or the fetch
+				// stops here, before any instrument call.
+				long recordsSize = numberOfRecords;
 				// pointsSize works the same way for points, e.g. 1000 points with an offset of 100
-				// gives 900. It is compared against the capacity of each waveform, not against the
+				// gives 1000. It is compared against the capacity of each waveform, not against the
 				// total buffer.
-				long pointsSize = numberOfPointsPerRecord - offsetWithinRecord;
-				// A collection made in this method always passes this check when firstRecord is
-				// zero or more.
+				long pointsSize = numberOfPointsPerRecord;
+				// A collection made in this method always passes this check.
 				if (waveforms.WaveformCount < recordsSize)
 				{
 					throw new InvalidOperationException(
@@ -615,10 +613,10 @@ namespace Calvaza.AqMD3
 																	"FetchMultiRecordWaveform"
 																  );
 				}
-				// recordsSize is numberOfRecords minus firstRecord, e.g. 0 and 4 give 4. It is
+				// recordsSize is numberOfRecords, e.g. 0 and 4 give 4. It is
 				// checked against WaveformCount before any instrument access.
-				long recordsSize = numberOfRecords - firstRecord;
-				long pointsSize = numberOfPointsPerRecord - offsetWithinRecord;
+				long recordsSize = numberOfRecords;
+				long pointsSize = numberOfPointsPerRecord;
 				if (waveforms.WaveformCount < recordsSize)
 				{
 					throw new InvalidOperationException(
@@ -746,8 +744,8 @@ namespace Calvaza.AqMD3
 				}
 				// recordsSize is checked against the waveform count. pointsSize is compared with
 				// WaveformCapacity, which for a collection made here is twice the points.
-				long recordsSize = numberOfRecords - firstRecord;
-				long pointsSize = numberOfPointsPerRecord - offsetWithinRecord;
+				long recordsSize = numberOfRecords;
+				long pointsSize = numberOfPointsPerRecord;
 				if (waveforms.WaveformCount < recordsSize)
 				{
 					throw new InvalidOperationException(
@@ -868,8 +866,8 @@ namespace Calvaza.AqMD3
 																	"FetchMultiRecordRawWaveform"
 																  );
 				}
-				long recordsSize = numberOfRecords - firstRecord;
-				long pointsSize = numberOfPointsPerRecord - offsetWithinRecord;
+				long recordsSize = numberOfRecords;
+				long pointsSize = numberOfPointsPerRecord;
 				if (waveforms.WaveformCount < recordsSize)
 				{
 					throw new InvalidOperationException(

@@ -92,9 +92,8 @@ namespace Calvaza.AqMD3
         /// </summary>
         public ArraySegment<T> Data
         {
-            // Only _validPointCount elements are wrapped, which is half of the element count that
-            // GetAllElements reads.
-            get { return new ArraySegment<T>(this.CollectionRef.DataBuffer, this._firstSampleIndex, this._validPointCount); }
+            // Wraps the same elements that GetAllElements reads: the skipped ones and two per point.
+            get { return new ArraySegment<T>(this.CollectionRef.DataBuffer, this._firstSampleIndex, (int)this.FirstValidElement + this._validPointCount * 2); }
         }
 
         /// <summary>
@@ -103,9 +102,9 @@ namespace Calvaza.AqMD3
         /// <returns>Buffer containing data elements.</returns>
         public T[] GetAllElements()
         {
-            // Two elements per point. For example, 500 points returns 1000 elements starting at
-            // _firstSampleIndex.
-            return GetElements(0, this._validPointCount * 2);
+            // The skipped elements, then two elements per point. For example, 4 skipped elements
+            // and 500 points return 1004 elements starting at _firstSampleIndex.
+            return GetElements(0, this.FirstValidElement + this._validPointCount * 2);
         }
 
         /// <summary>
@@ -252,15 +251,15 @@ namespace Calvaza.AqMD3
         /// </summary>
         public T this[long index]
         {
-            // The upper limit is FirstValidElement + 2 * count. For example, 4 skipped elements
-            // and 500 points give 1004. Access is still offset by _firstSampleIndex.
+            // The upper limit is FirstValidElement + 2 * count, excluded. For example, 4 skipped
+            // elements and 500 points give 1004. Access is still offset by _firstSampleIndex.
             get
             {
-                    if (index < 0 || this.FirstValidElement + this._validPointCount*2 < index)
+                    if (index < 0 || this.FirstValidElement + this._validPointCount*2 <= index)
                     {
                         throw new OutOfRangeException(string.Format(
                             "Data array index has to be between 0 and {0}, got {1}.",
-                            this.FirstValidElement + this._validPointCount * 2, index));
+                            this.FirstValidElement + this._validPointCount * 2 - 1, index));
                     }
                     return this.CollectionRef.DataBuffer[this._firstSampleIndex + index];
             }
@@ -269,11 +268,11 @@ namespace Calvaza.AqMD3
             // shared buffer.
             set
             {
-                if (index < 0 || this.FirstValidElement + this._validPointCount*2 < index)
+                if (index < 0 || this.FirstValidElement + this._validPointCount*2 <= index)
                 {
                     throw new OutOfRangeException(string.Format(
                         "Data array index has to be between 0 and {0}, got {1}.",
-                        this.FirstValidElement + this._validPointCount * 2, index));
+                        this.FirstValidElement + this._validPointCount * 2 - 1, index));
                 }
                 this.CollectionRef.DataBuffer[this._firstSampleIndex + index] = value;
             }

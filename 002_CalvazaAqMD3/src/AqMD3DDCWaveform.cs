@@ -250,11 +250,11 @@ namespace Calvaza.AqMD3
         {
             get
             {
-                    if (index < 0 || this._validPointCount < index)
+                    if (index < 0 || this._validPointCount <= index)
                     {
                         throw new OutOfRangeException(string.Format(
                             "Data array index has to be between 0 and {0}, got {1}.",
-                            this._validPointCount + this.FirstValidPoint, index));
+                            this._validPointCount + this.FirstValidPoint - 1, index));
                     }
                     return this.CollectionRef.DataBuffer[this._firstSampleIndex + index];
             }
@@ -263,11 +263,11 @@ namespace Calvaza.AqMD3
             // buffer.
             set
             {
-                if (index < 0 || this._validPointCount  < index)
+                if (index < 0 || this._validPointCount  <= index)
                 {
                     throw new OutOfRangeException(string.Format(
                         "Data array index has to be between 0 and {0}, got {1}.",
-                        this._validPointCount + this.FirstValidPoint, index));
+                        this._validPointCount + this.FirstValidPoint - 1, index));
                 }
                 this.CollectionRef.DataBuffer[this._firstSampleIndex + index] = value;
             }

@@ -116,7 +116,7 @@ namespace Calvaza.AqMD3
             ArraySegment<T> internalData = Data;
             Array.Copy(
                 segment.Array, segment.Offset,
-                internalData.Array, internalData.Offset + index, Math.Min(segment.Count, m_validPointCount));
+                internalData.Array, internalData.Offset + index, Math.Min(segment.Count, m_validPointCount - index));
         }
 
         public void Configure(PrecisionTimeSpan intervalPerPoint)

@@ -403,12 +403,11 @@ namespace Calvaza.AqMD3
         }
 
         /// <summary>
-        /// The explicit generic implementation goes through every slot, not only valid ones, so a
-        /// foreach on the interface type also returns slots past ValidWaveformCount.
+        /// The explicit generic implementation returns the same valid waveforms as the class's own.
         /// </summary>
         IEnumerator<IAqMD3DDCRawWaveform<T>> global::System.Collections.Generic.IEnumerable<IAqMD3DDCRawWaveform<T>>.GetEnumerator()
         {
-            return this.Waveforms.GetEnumerator();
+            return this.GetEnumerator();
         }
     }
 
@@ -525,12 +524,11 @@ namespace Calvaza.AqMD3
         }
 
         /// <summary>
-        /// Unlike the explicit implementation below, this returns every slot regardless of
-        /// ValidWaveformCount; the result depends on the static type the caller uses.
+        /// Returns the same valid waveforms as the explicit implementation below.
         /// </summary>
         public IEnumerator<IAqMD3DDCWaveform<T>> GetEnumerator()
         {
-            return this.Waveforms.GetEnumerator();
+            return ((IEnumerable<IAqMD3DDCWaveform<T>>)this).GetEnumerator();
         }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
