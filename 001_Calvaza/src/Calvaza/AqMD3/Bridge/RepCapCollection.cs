@@ -100,6 +100,10 @@ namespace Calvaza.AqMD3.Bridge
 
         private void DisposeCore()
         {
+            foreach (TRepCapInterface instance in m_instances.Values)
+            {
+                ((IDisposable)instance).Dispose();
+            }
             ReleaseParentFullName();
         }
 
