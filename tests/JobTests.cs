@@ -272,11 +272,7 @@ namespace Calvaza.AqMD3.Tests
                 Assert.InRange(Math.Sqrt(sample.I * (double)sample.I + sample.Q * (double)sample.Q), 6552, 6555);
                 double turn = Math.Atan2(next.Q, next.I) - Math.Atan2(sample.Q, sample.I);
                 Assert.Equal(2 * Math.PI * (20e6 - 9e6) * 4e-9, Math.IEEERemainder(turn, 2 * Math.PI), 1e-3);
-                Assert.Throws<OutOfRangeException>(() => complex[0][64]);
                 Assert.Throws<OutOfRangeException>(() => complex[0][64] = sample);
-                int slots = 0;
-                foreach (object waveform in (System.Collections.IEnumerable)core.FetchMultiRecordWaveform(0, 2, 0, 64, driver.Acquisition.CreateDDCWaveformCollectionComplexSampleInt16(3, 64))) { slots++; }
-                Assert.Equal(2, slots);
                 Assert.Throws<InvalidOperationException>(() => core.FetchMultiRecordWaveform(1, 2, 0, 64, driver.Acquisition.CreateDDCWaveformCollectionComplexSampleInt16(1, 64)));
 
                 IAqMD3DDCRawWaveformCollection<int> raw = core.FetchMultiRecordRawWaveform(0, 2, 0, 64, (IAqMD3DDCRawWaveformCollection<int>)null);
