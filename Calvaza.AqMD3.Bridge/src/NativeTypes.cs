@@ -28,7 +28,7 @@ namespace API
 
 namespace UtilityApi
 {
-    /// <summary>An attribute id; Module1.WriteAttributeId fills its four bytes.</summary>
+    /// <summary>An attribute id; NativeMethods.WriteAttributeId fills its four bytes.</summary>
     [StructLayout(LayoutKind.Sequential)]
     internal struct IviAttrId
     {
@@ -46,7 +46,7 @@ namespace StdLib
 {
     /// <summary>
     /// A native string: Data points to UTF-8 text of Length bytes, terminated by a zero byte.
-    /// Text the native side returns is allocated there and released with Module1.FreeBlock.
+    /// Text the native side returns is allocated there and released with NativeMethods.FreeBlock.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
     internal unsafe struct BasicString

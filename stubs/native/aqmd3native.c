@@ -1,6 +1,6 @@
 /*
- * Stand-in for the digitizer and its native driver, the library behind Module1's entry points
- * (Calvaza.AqMD3.Bridge). Neither the instrument nor its driver can be had here, so this file
+ * Stand-in for the digitizer and its native driver, the library behind the entry points of
+ * NativeMethods (Calvaza.AqMD3.Bridge). Neither the instrument nor its driver can be had here, so this file
  * simulates one instrument per session: it keeps an attribute store keyed by repeated
  * capability and attribute id, the instance names of each repeated capability, acquisition
  * state, register and memory spaces, named calibration values and step parameters, and the

@@ -69,7 +69,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (double* offset = initialXOffset, seconds = initialXTimeSeconds, fraction = initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
             fixed (int* flag = flags)
             {
-                Check(global::Module1.ReadDigitizerShortRecord(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, arraySize, data, records, points, first, offset, seconds, fraction, increment, factor, scaleOff, flag));
+                Check(NativeMethods.ReadDigitizerShortRecord(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, arraySize, data, records, points, first, offset, seconds, fraction, increment, factor, scaleOff, flag));
             }
         }
 
@@ -80,7 +80,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (double* offset = initialXOffset, seconds = initialXTimeSeconds, fraction = initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
             fixed (int* flag = flags)
             {
-                Check(global::Module1.ReadDigitizerIntRecord(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, arraySize, data, records, points, first, offset, seconds, fraction, increment, factor, scaleOff, flag));
+                Check(NativeMethods.ReadDigitizerIntRecord(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, arraySize, data, records, points, first, offset, seconds, fraction, increment, factor, scaleOff, flag));
             }
         }
     }
@@ -90,7 +90,7 @@ namespace Calvaza.AqMD3.Bridge
     {
         public unsafe void ConfigureBufferAddresses(int bufferId, long baseAddress, long limit)
         {
-            global::Module1.SetFdkRange(GetFdkApi(), InstanceName, bufferId, baseAddress, limit);
+            NativeMethods.SetFdkRange(GetFdkApi(), InstanceName, bufferId, baseAddress, limit);
             CheckLastError();
         }
 
@@ -98,7 +98,7 @@ namespace Calvaza.AqMD3.Bridge
         {
             fixed (long* first = &baseAddress, last = &limit)
             {
-                global::Module1.FetchFdkTimestamps(GetFdkApi(), InstanceName, bufferId, first, last);
+                NativeMethods.FetchFdkTimestamps(GetFdkApi(), InstanceName, bufferId, first, last);
             }
             CheckLastError();
         }
@@ -110,7 +110,7 @@ namespace Calvaza.AqMD3.Bridge
             text[0] = 0;
             fixed (int* number = &version)
             {
-                global::Module1.FetchFdkCounts(GetFdkApi(), InstanceName, (int)coreId, number, size, text);
+                NativeMethods.FetchFdkCounts(GetFdkApi(), InstanceName, (int)coreId, number, size, text);
             }
             CheckLastError();
             versionString = new string(text);
@@ -120,13 +120,13 @@ namespace Calvaza.AqMD3.Bridge
         {
             fixed (byte* file = Utf8(path))
             {
-                Check(global::Module1.LockChannel(GetInherentApi(), InstanceName, (sbyte*)file));
+                Check(NativeMethods.LockChannel(GetInherentApi(), InstanceName, (sbyte*)file));
             }
         }
 
         public unsafe void PlaybackStreamWaveforms()
         {
-            global::Module1.ClearFdkChannel(GetFdkApi(), InstanceName);
+            NativeMethods.ClearFdkChannel(GetFdkApi(), InstanceName);
             CheckLastError();
         }
 
@@ -139,14 +139,14 @@ namespace Calvaza.AqMD3.Bridge
             fixed (int* values = data)
             fixed (long* actual = &actualElements, first = &firstValidElement)
             {
-                global::Module1.FetchFdkTimes(GetFdkApi(), InstanceName, id, startAddress, numElements, data.Length, values, actual, first);
+                NativeMethods.FetchFdkTimes(GetFdkApi(), InstanceName, id, startAddress, numElements, data.Length, values, actual, first);
             }
             CheckLastError();
         }
 
         public unsafe int ReadRegisterInt32(long offset)
         {
-            int value = global::Module1.CheckFdkValue(GetFdkApi(), InstanceName, offset);
+            int value = NativeMethods.CheckFdkValue(GetFdkApi(), InstanceName, offset);
             CheckLastError();
             return value;
         }
@@ -159,14 +159,14 @@ namespace Calvaza.AqMD3.Bridge
             }
             fixed (int* values = data)
             {
-                global::Module1.FetchFdkRecord(GetFdkApi(), InstanceName, id, startAddress, numElements, values);
+                NativeMethods.FetchFdkRecord(GetFdkApi(), InstanceName, id, startAddress, numElements, values);
             }
             CheckLastError();
         }
 
         public unsafe void WriteRegisterInt32(long offset, int value)
         {
-            global::Module1.SetFdkLong(GetFdkApi(), InstanceName, offset, value);
+            NativeMethods.SetFdkLong(GetFdkApi(), InstanceName, offset, value);
             CheckLastError();
         }
 
@@ -174,7 +174,7 @@ namespace Calvaza.AqMD3.Bridge
         {
             fixed (byte* values = samples)
             {
-                global::Module1.FetchFdkBytes(GetFdkApi(), InstanceName, stream, samples.Length, (sbyte*)values);
+                NativeMethods.FetchFdkBytes(GetFdkApi(), InstanceName, stream, samples.Length, (sbyte*)values);
             }
             CheckLastError();
         }
@@ -183,7 +183,7 @@ namespace Calvaza.AqMD3.Bridge
         {
             fixed (short* values = samples)
             {
-                global::Module1.FetchFdkShorts(GetFdkApi(), InstanceName, stream, samples.Length, values);
+                NativeMethods.FetchFdkShorts(GetFdkApi(), InstanceName, stream, samples.Length, values);
             }
             CheckLastError();
         }
@@ -201,7 +201,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (int* values = array)
             fixed (long* available = &availableElements, actual = &actualElements, first = &firstValidElement)
             {
-                Check(global::Module1.ReadDigitizerRange(GetDigitizerApi(), InstanceName, nbrElementsToFetch, array.Length, values, available, actual, first));
+                Check(NativeMethods.ReadDigitizerRange(GetDigitizerApi(), InstanceName, nbrElementsToFetch, array.Length, values, available, actual, first));
             }
         }
     }
@@ -211,44 +211,44 @@ namespace Calvaza.AqMD3.Bridge
         public unsafe void Configure(double level, TriggerSlope slope)
         {
             AttributeTransaction transaction = BeginTransaction();
-            Check(global::Module1.QueueRealAttribute(&transaction, InstanceName, 1250019u, level));
-            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1250021u, (int)slope));
+            Check(NativeMethods.QueueRealAttribute(&transaction, InstanceName, 1250019u, level));
+            Check(NativeMethods.QueueIntAttribute(&transaction, InstanceName, 1250021u, (int)slope));
             CommitTransaction(&transaction);
         }
 
         unsafe void ITriggerSourceMagnitude.Configure(double level, double hysteresis, TriggerSlope slope)
         {
             AttributeTransaction transaction = BeginTransaction();
-            Check(global::Module1.QueueRealAttribute(&transaction, InstanceName, 1250019u, level));
-            Check(global::Module1.QueueRealAttribute(&transaction, InstanceName, 1250018u, hysteresis));
-            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150028u, (int)slope));
+            Check(NativeMethods.QueueRealAttribute(&transaction, InstanceName, 1250019u, level));
+            Check(NativeMethods.QueueRealAttribute(&transaction, InstanceName, 1250018u, hysteresis));
+            Check(NativeMethods.QueueIntAttribute(&transaction, InstanceName, 1150028u, (int)slope));
             CommitTransaction(&transaction);
         }
 
         unsafe void ITriggerSourceSelfTriggerSquareWave.Configure(double frequency, double dutyCycle, TriggerSlope slope)
         {
             AttributeTransaction transaction = BeginTransaction();
-            Check(global::Module1.QueueRealAttribute(&transaction, InstanceName, 1150082u, frequency));
-            Check(global::Module1.QueueRealAttribute(&transaction, InstanceName, 1150081u, dutyCycle));
-            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150083u, (int)slope));
+            Check(NativeMethods.QueueRealAttribute(&transaction, InstanceName, 1150082u, frequency));
+            Check(NativeMethods.QueueRealAttribute(&transaction, InstanceName, 1150081u, dutyCycle));
+            Check(NativeMethods.QueueIntAttribute(&transaction, InstanceName, 1150083u, (int)slope));
             CommitTransaction(&transaction);
         }
 
         public unsafe void InitiateGeneration()
         {
-            Check(global::Module1.EnableDigitizerChannel(GetDigitizerApi(), InstanceName));
+            Check(NativeMethods.EnableDigitizerChannel(GetDigitizerApi(), InstanceName));
         }
 
         public unsafe void AbortGeneration()
         {
-            Check(global::Module1.DisableDigitizerChannel(GetDigitizerApi(), InstanceName));
+            Check(NativeMethods.DisableDigitizerChannel(GetDigitizerApi(), InstanceName));
         }
 
         public unsafe void LoadConfigurationFile(string path)
         {
             fixed (byte* file = Utf8(path))
             {
-                Check(global::Module1.ConfigureDigitizerChannel(GetDigitizerApi(), InstanceName, (sbyte*)file));
+                Check(NativeMethods.ConfigureDigitizerChannel(GetDigitizerApi(), InstanceName, (sbyte*)file));
             }
         }
     }
@@ -261,19 +261,19 @@ namespace Calvaza.AqMD3.Bridge
     {
         public unsafe void LoadPrivateStoreFromAttributes()
         {
-            Check(global::Module1.EnableChannel(GetInherentApi(), InstanceName));
+            Check(NativeMethods.EnableChannel(GetInherentApi(), InstanceName));
         }
 
         public unsafe void ReadAttributesFromPrivateStore()
         {
-            Check(global::Module1.DisableChannel(GetInherentApi(), InstanceName));
+            Check(NativeMethods.DisableChannel(GetInherentApi(), InstanceName));
         }
 
         public unsafe void LoadPrivateStoreFromFile(string path)
         {
             fixed (byte* file = Utf8(path))
             {
-                Check(global::Module1.ImportChannel(GetInherentApi(), InstanceName, (sbyte*)file));
+                Check(NativeMethods.ImportChannel(GetInherentApi(), InstanceName, (sbyte*)file));
             }
         }
 
@@ -281,7 +281,7 @@ namespace Calvaza.AqMD3.Bridge
         {
             fixed (byte* file = Utf8(path))
             {
-                Check(global::Module1.ExportChannel(GetInherentApi(), InstanceName, (sbyte*)file));
+                Check(NativeMethods.ExportChannel(GetInherentApi(), InstanceName, (sbyte*)file));
             }
         }
     }
@@ -293,7 +293,7 @@ namespace Calvaza.AqMD3.Bridge
         {
             fixed (byte* file = Utf8(path))
             {
-                Check(global::Module1.ExportChannel(GetInherentApi(), InstanceName, (sbyte*)file));
+                Check(NativeMethods.ExportChannel(GetInherentApi(), InstanceName, (sbyte*)file));
             }
         }
     }
@@ -305,13 +305,13 @@ namespace Calvaza.AqMD3.Bridge
         {
             fixed (byte* file = Utf8(dataFilePath))
             {
-                Check(global::Module1.CheckChannelName(GetInherentApi(), InstanceName, (sbyte*)file));
+                Check(NativeMethods.CheckChannelName(GetInherentApi(), InstanceName, (sbyte*)file));
             }
         }
 
         public unsafe void Execute()
         {
-            Check(global::Module1.ClearChannel(GetInherentApi(), InstanceName));
+            Check(NativeMethods.ClearChannel(GetInherentApi(), InstanceName));
         }
 
         public unsafe bool GetParamBoolean(string name)
@@ -319,7 +319,7 @@ namespace Calvaza.AqMD3.Bridge
             ushort value;
             fixed (byte* text = Utf8(name))
             {
-                Check(global::Module1.GetUShortNamed(GetInherentApi(), InstanceName, (sbyte*)text, &value));
+                Check(NativeMethods.GetUShortNamed(GetInherentApi(), InstanceName, (sbyte*)text, &value));
             }
             return value != 0;
         }
@@ -329,7 +329,7 @@ namespace Calvaza.AqMD3.Bridge
             int value;
             fixed (byte* text = Utf8(name))
             {
-                Check(global::Module1.GetIntNamed(GetInherentApi(), InstanceName, (sbyte*)text, &value));
+                Check(NativeMethods.GetIntNamed(GetInherentApi(), InstanceName, (sbyte*)text, &value));
             }
             return value;
         }
@@ -339,7 +339,7 @@ namespace Calvaza.AqMD3.Bridge
             double value;
             fixed (byte* text = Utf8(name))
             {
-                Check(global::Module1.GetRealNamed(GetInherentApi(), InstanceName, (sbyte*)text, &value));
+                Check(NativeMethods.GetRealNamed(GetInherentApi(), InstanceName, (sbyte*)text, &value));
             }
             return value;
         }
@@ -349,10 +349,10 @@ namespace Calvaza.AqMD3.Bridge
         {
             fixed (byte* text = Utf8(name))
             {
-                int size = global::Module1.SetStringNamed(GetInherentApi(), InstanceName, (sbyte*)text, 0, null);
+                int size = NativeMethods.SetStringNamed(GetInherentApi(), InstanceName, (sbyte*)text, 0, null);
                 Check(size);
                 sbyte* buffer = stackalloc sbyte[size + 1];
-                Check(global::Module1.SetStringNamed(GetInherentApi(), InstanceName, (sbyte*)text, size + 1, buffer));
+                Check(NativeMethods.SetStringNamed(GetInherentApi(), InstanceName, (sbyte*)text, size + 1, buffer));
                 return new string(buffer, 0, size, Encoding.UTF8);
             }
         }
@@ -361,7 +361,7 @@ namespace Calvaza.AqMD3.Bridge
         {
             fixed (byte* text = Utf8(name))
             {
-                Check(global::Module1.SetUShortNamed(GetInherentApi(), InstanceName, (sbyte*)text, (ushort)(value ? 1 : 0)));
+                Check(NativeMethods.SetUShortNamed(GetInherentApi(), InstanceName, (sbyte*)text, (ushort)(value ? 1 : 0)));
             }
         }
 
@@ -369,7 +369,7 @@ namespace Calvaza.AqMD3.Bridge
         {
             fixed (byte* text = Utf8(name))
             {
-                Check(global::Module1.SetIntNamed(GetInherentApi(), InstanceName, (sbyte*)text, value));
+                Check(NativeMethods.SetIntNamed(GetInherentApi(), InstanceName, (sbyte*)text, value));
             }
         }
 
@@ -377,7 +377,7 @@ namespace Calvaza.AqMD3.Bridge
         {
             fixed (byte* text = Utf8(name))
             {
-                Check(global::Module1.SetRealNamed(GetInherentApi(), InstanceName, (sbyte*)text, value));
+                Check(NativeMethods.SetRealNamed(GetInherentApi(), InstanceName, (sbyte*)text, value));
             }
         }
 
@@ -386,7 +386,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (byte* text = Utf8(name))
             fixed (byte* data = Utf8(value))
             {
-                Check(global::Module1.ConfigureNamedChannel(GetInherentApi(), InstanceName, (sbyte*)text, (sbyte*)data));
+                Check(NativeMethods.ConfigureNamedChannel(GetInherentApi(), InstanceName, (sbyte*)text, (sbyte*)data));
             }
         }
     }
@@ -397,7 +397,7 @@ namespace Calvaza.AqMD3.Bridge
         {
             fixed (byte* file = Utf8(path))
             {
-                Check(global::Module1.UnlockChannel(GetInherentApi(), InstanceName, (sbyte*)file));
+                Check(NativeMethods.UnlockChannel(GetInherentApi(), InstanceName, (sbyte*)file));
             }
         }
     }
@@ -410,7 +410,7 @@ namespace Calvaza.AqMD3.Bridge
     {
         public unsafe bool CheckSelfTestReceiver()
         {
-            int passed = global::Module1.CheckChannelState(GetInherentApi(), InstanceName);
+            int passed = NativeMethods.CheckChannelState(GetInherentApi(), InstanceName);
             Check(passed);
             return passed != 0;
         }

@@ -10,56 +10,56 @@ namespace Calvaza.AqMD3.Bridge
         unsafe void IChannel.Configure(double range, double offset, VerticalCoupling coupling, bool enabled)
         {
             AttributeTransaction transaction = BeginTransaction();
-            Check(global::Module1.QueueRealAttribute(&transaction, InstanceName, 1250026u, range));
-            Check(global::Module1.QueueRealAttribute(&transaction, InstanceName, 1250025u, offset));
-            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1250024u, (int)coupling));
-            Check(global::Module1.QueueBoolAttribute(&transaction, InstanceName, 1250002u, enabled));
+            Check(NativeMethods.QueueRealAttribute(&transaction, InstanceName, 1250026u, range));
+            Check(NativeMethods.QueueRealAttribute(&transaction, InstanceName, 1250025u, offset));
+            Check(NativeMethods.QueueIntAttribute(&transaction, InstanceName, 1250024u, (int)coupling));
+            Check(NativeMethods.QueueBoolAttribute(&transaction, InstanceName, 1250002u, enabled));
             CommitTransaction(&transaction);
         }
 
         unsafe void IChannelFilter.Configure(double minFrequency, double maxFrequency)
         {
             AttributeTransaction transaction = BeginTransaction();
-            Check(global::Module1.QueueRealAttribute(&transaction, InstanceName, 1250202u, minFrequency));
-            Check(global::Module1.QueueRealAttribute(&transaction, InstanceName, 1250201u, maxFrequency));
+            Check(NativeMethods.QueueRealAttribute(&transaction, InstanceName, 1250202u, minFrequency));
+            Check(NativeMethods.QueueRealAttribute(&transaction, InstanceName, 1250201u, maxFrequency));
             CommitTransaction(&transaction);
         }
 
         unsafe void IChannelPeakDetection.Configure(int risingDelta, int fallingDelta, bool amplitudeAccumulationEnabled)
         {
             AttributeTransaction transaction = BeginTransaction();
-            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150074u, risingDelta));
-            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150075u, fallingDelta));
-            Check(global::Module1.QueueBoolAttribute(&transaction, InstanceName, 1150076u, amplitudeAccumulationEnabled));
+            Check(NativeMethods.QueueIntAttribute(&transaction, InstanceName, 1150074u, risingDelta));
+            Check(NativeMethods.QueueIntAttribute(&transaction, InstanceName, 1150075u, fallingDelta));
+            Check(NativeMethods.QueueBoolAttribute(&transaction, InstanceName, 1150076u, amplitudeAccumulationEnabled));
             CommitTransaction(&transaction);
         }
 
         unsafe void IChannelAccumulationNSA.Configure(bool enabled, int threshold, int noiseBase)
         {
             AttributeTransaction transaction = BeginTransaction();
-            Check(global::Module1.QueueBoolAttribute(&transaction, InstanceName, 1150071u, enabled));
-            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150073u, threshold));
-            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150072u, noiseBase));
+            Check(NativeMethods.QueueBoolAttribute(&transaction, InstanceName, 1150071u, enabled));
+            Check(NativeMethods.QueueIntAttribute(&transaction, InstanceName, 1150073u, threshold));
+            Check(NativeMethods.QueueIntAttribute(&transaction, InstanceName, 1150072u, noiseBase));
             CommitTransaction(&transaction);
         }
 
         unsafe void IChannelAccumulationBaselineCorrection.Configure(BaselineCorrectionMode mode, int thresholdHigh, int thresholdLow, int digitalOffset)
         {
             AttributeTransaction transaction = BeginTransaction();
-            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150077u, (int)mode));
-            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150078u, thresholdHigh));
-            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150079u, thresholdLow));
-            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150080u, digitalOffset));
+            Check(NativeMethods.QueueIntAttribute(&transaction, InstanceName, 1150077u, (int)mode));
+            Check(NativeMethods.QueueIntAttribute(&transaction, InstanceName, 1150078u, thresholdHigh));
+            Check(NativeMethods.QueueIntAttribute(&transaction, InstanceName, 1150079u, thresholdLow));
+            Check(NativeMethods.QueueIntAttribute(&transaction, InstanceName, 1150080u, digitalOffset));
             CommitTransaction(&transaction);
         }
 
         unsafe void IChannelBaselineCorrection.Configure(BaselineCorrectionMode mode, int pulseThreshold, BaselineCorrectionPulsePolarity pulsePolarity, int digitalOffset)
         {
             AttributeTransaction transaction = BeginTransaction();
-            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150125u, (int)mode));
-            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150128u, pulseThreshold));
-            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150127u, (int)pulsePolarity));
-            Check(global::Module1.QueueIntAttribute(&transaction, InstanceName, 1150126u, digitalOffset));
+            Check(NativeMethods.QueueIntAttribute(&transaction, InstanceName, 1150125u, (int)mode));
+            Check(NativeMethods.QueueIntAttribute(&transaction, InstanceName, 1150128u, pulseThreshold));
+            Check(NativeMethods.QueueIntAttribute(&transaction, InstanceName, 1150127u, (int)pulsePolarity));
+            Check(NativeMethods.QueueIntAttribute(&transaction, InstanceName, 1150126u, digitalOffset));
             CommitTransaction(&transaction);
         }
 
@@ -71,7 +71,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (long* points = &actualPoints, first = &firstValidPoint)
             fixed (double* offset = &initialXOffset, seconds = &initialXTimeSeconds, fraction = &initialXTimeFraction, increment = &xIncrement)
             {
-                Check(global::Module1.ReadDigitizerTimes(GetDigitizerApi(), InstanceName, size, data, points, first, offset, seconds, fraction, increment));
+                Check(NativeMethods.ReadDigitizerTimes(GetDigitizerApi(), InstanceName, size, data, points, first, offset, seconds, fraction, increment));
             }
             scaleFactor = 1.0;
             scaleOffset = 0.0;
@@ -85,7 +85,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (long* points = &actualPoints, first = &firstValidPoint)
             fixed (double* offset = &initialXOffset, seconds = &initialXTimeSeconds, fraction = &initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
             {
-                Check(global::Module1.ReadDigitizerCounts(GetDigitizerApi(), InstanceName, size, data, points, first, offset, seconds, fraction, increment, factor, scaleOff));
+                Check(NativeMethods.ReadDigitizerCounts(GetDigitizerApi(), InstanceName, size, data, points, first, offset, seconds, fraction, increment, factor, scaleOff));
             }
         }
 
@@ -97,7 +97,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (long* points = &actualPoints, first = &firstValidPoint)
             fixed (double* offset = &initialXOffset, seconds = &initialXTimeSeconds, fraction = &initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
             {
-                Check(global::Module1.ReadDigitizerShorts(GetDigitizerApi(), InstanceName, size, data, points, first, offset, seconds, fraction, increment, factor, scaleOff));
+                Check(NativeMethods.ReadDigitizerShorts(GetDigitizerApi(), InstanceName, size, data, points, first, offset, seconds, fraction, increment, factor, scaleOff));
             }
         }
 
@@ -109,7 +109,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (long* points = &actualPoints, first = &firstValidPoint)
             fixed (double* offset = &initialXOffset, seconds = &initialXTimeSeconds, fraction = &initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
             {
-                Check(global::Module1.ReadDigitizerBytes(GetDigitizerApi(), InstanceName, size, data, points, first, offset, seconds, fraction, increment, factor, scaleOff));
+                Check(NativeMethods.ReadDigitizerBytes(GetDigitizerApi(), InstanceName, size, data, points, first, offset, seconds, fraction, increment, factor, scaleOff));
             }
         }
 
@@ -122,7 +122,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (long* points = &actualPoints, first = &firstValidPoint)
             fixed (double* offset = &initialXOffset, seconds = &initialXTimeSeconds, fraction = &initialXTimeFraction, increment = &xIncrement)
             {
-                Check(global::Module1.FetchDigitizerSegment(GetDigitizerApi(), InstanceName, maxTimeMilliseconds, size, data, points, first, offset, seconds, fraction, increment));
+                Check(NativeMethods.FetchDigitizerSegment(GetDigitizerApi(), InstanceName, maxTimeMilliseconds, size, data, points, first, offset, seconds, fraction, increment));
             }
         }
 
@@ -134,7 +134,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (long* points = &actualPoints, first = &firstValidPoint)
             fixed (double* offset = &initialXOffset, seconds = &initialXTimeSeconds, fraction = &initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
             {
-                Check(global::Module1.FetchDigitizerSegmentInt(GetDigitizerApi(), InstanceName, maxTimeMilliseconds, size, data, points, first, offset, seconds, fraction, increment, factor, scaleOff));
+                Check(NativeMethods.FetchDigitizerSegmentInt(GetDigitizerApi(), InstanceName, maxTimeMilliseconds, size, data, points, first, offset, seconds, fraction, increment, factor, scaleOff));
             }
         }
 
@@ -146,7 +146,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (long* points = &actualPoints, first = &firstValidPoint)
             fixed (double* offset = &initialXOffset, seconds = &initialXTimeSeconds, fraction = &initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
             {
-                Check(global::Module1.FetchDigitizerSegmentShort(GetDigitizerApi(), InstanceName, maxTimeMilliseconds, size, data, points, first, offset, seconds, fraction, increment, factor, scaleOff));
+                Check(NativeMethods.FetchDigitizerSegmentShort(GetDigitizerApi(), InstanceName, maxTimeMilliseconds, size, data, points, first, offset, seconds, fraction, increment, factor, scaleOff));
             }
         }
 
@@ -158,7 +158,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (long* points = &actualPoints, first = &firstValidPoint)
             fixed (double* offset = &initialXOffset, seconds = &initialXTimeSeconds, fraction = &initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
             {
-                Check(global::Module1.FetchDigitizerSegmentByte(GetDigitizerApi(), InstanceName, maxTimeMilliseconds, size, data, points, first, offset, seconds, fraction, increment, factor, scaleOff));
+                Check(NativeMethods.FetchDigitizerSegmentByte(GetDigitizerApi(), InstanceName, maxTimeMilliseconds, size, data, points, first, offset, seconds, fraction, increment, factor, scaleOff));
             }
         }
 
@@ -170,7 +170,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (double* data = waveformArray, offset = initialXOffset, seconds = initialXTimeSeconds, fraction = initialXTimeFraction, increment = &xIncrement)
             fixed (long* records = &actualRecords, points = actualPoints, first = firstValidPoint)
             {
-                Check(global::Module1.ReadDigitizerWaveformLong(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, size, data, records, points, first, offset, seconds, fraction, increment));
+                Check(NativeMethods.ReadDigitizerWaveformLong(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, size, data, records, points, first, offset, seconds, fraction, increment));
             }
             scaleFactor = 1.0;
             scaleOffset = 0.0;
@@ -185,7 +185,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (double* offset = initialXOffset, seconds = initialXTimeSeconds, fraction = initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
             fixed (long* records = &actualRecords, points = actualPoints, first = firstValidPoint)
             {
-                Check(global::Module1.ReadDigitizerWaveformInt(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, size, data, records, points, first, offset, seconds, fraction, increment, factor, scaleOff));
+                Check(NativeMethods.ReadDigitizerWaveformInt(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, size, data, records, points, first, offset, seconds, fraction, increment, factor, scaleOff));
             }
         }
 
@@ -198,7 +198,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (double* offset = initialXOffset, seconds = initialXTimeSeconds, fraction = initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
             fixed (long* records = &actualRecords, points = actualPoints, first = firstValidPoint)
             {
-                Check(global::Module1.ReadDigitizerWaveformShort(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, size, data, records, points, first, offset, seconds, fraction, increment, factor, scaleOff));
+                Check(NativeMethods.ReadDigitizerWaveformShort(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, size, data, records, points, first, offset, seconds, fraction, increment, factor, scaleOff));
             }
         }
 
@@ -211,7 +211,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (double* offset = initialXOffset, seconds = initialXTimeSeconds, fraction = initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
             fixed (long* records = &actualRecords, points = actualPoints, first = firstValidPoint)
             {
-                Check(global::Module1.ReadDigitizerWaveformByte(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, size, data, records, points, first, offset, seconds, fraction, increment, factor, scaleOff));
+                Check(NativeMethods.ReadDigitizerWaveformByte(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, size, data, records, points, first, offset, seconds, fraction, increment, factor, scaleOff));
             }
         }
 
@@ -228,7 +228,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (double* offset = &initialXOffset, seconds = initialXTimeSeconds, fraction = initialXTimeFraction, increment = &xIncrement, factor = &scaleFactor, scaleOff = &scaleOffset)
             fixed (long* records = &actualRecords, points = actualPoints, first = firstValidPoint)
             {
-                Check(global::Module1.FetchDigitizerRecordInt(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, size, data, averages, records, points, first, offset, seconds, fraction, increment, factor, scaleOff, flag));
+                Check(NativeMethods.FetchDigitizerRecordInt(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, size, data, averages, records, points, first, offset, seconds, fraction, increment, factor, scaleOff, flag));
             }
         }
 
@@ -241,7 +241,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (int* averages = &actualAverages, flag = flags)
             fixed (long* records = &actualRecords, points = actualPoints, first = firstValidPoint)
             {
-                Check(global::Module1.FetchDigitizerRecordDouble(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, size, data, averages, records, points, first, offset, seconds, fraction, increment, flag));
+                Check(NativeMethods.FetchDigitizerRecordDouble(GetDigitizerApi(), InstanceName, firstRecord, numRecords, offsetWithinRecord, numPointsPerRecord, size, data, averages, records, points, first, offset, seconds, fraction, increment, flag));
             }
             scaleFactor = 1.0;
             scaleOffset = 0.0;

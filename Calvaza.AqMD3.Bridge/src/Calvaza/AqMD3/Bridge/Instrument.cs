@@ -40,7 +40,7 @@ namespace Calvaza.AqMD3.Bridge
             API.InherentApi* session;
             API.DigitizerApi* digitizer;
             API.FdkApi* fdk;
-            Check(global::Module1.CreateSessionApis(&session, &digitizer, &fdk));
+            Check(NativeMethods.CreateSessionApis(&session, &digitizer, &fdk));
             m_session = session;
             m_digitizer = digitizer;
             m_fdk = fdk;
@@ -49,7 +49,7 @@ namespace Calvaza.AqMD3.Bridge
             {
                 fixed (byte* options = Utf8(m_options))
                 {
-                    Check(global::Module1.InitializeSession(session, reset ? 1 : 0, (sbyte*)options));
+                    Check(NativeMethods.InitializeSession(session, reset ? 1 : 0, (sbyte*)options));
                 }
                 m_channels = Add(new ChannelCollection(this));
                 m_controlIOs = Add(new ControlIOCollection(this));
@@ -82,7 +82,7 @@ namespace Calvaza.AqMD3.Bridge
         {
             if (m_session != null)
             {
-                global::Module1.CloseSession(m_session);
+                NativeMethods.CloseSession(m_session);
                 m_session = null;
                 m_digitizer = null;
                 m_fdk = null;
@@ -146,39 +146,39 @@ namespace Calvaza.AqMD3.Bridge
 
         unsafe void IAcquisition.Abort()
         {
-            Check(global::Module1.StopDigitizer(GetDigitizerApi()));
+            Check(NativeMethods.StopDigitizer(GetDigitizerApi()));
         }
 
         unsafe void IAcquisition.ApplySetup()
         {
-            Check(global::Module1.InitDigitizer(GetDigitizerApi()));
+            Check(NativeMethods.InitDigitizer(GetDigitizerApi()));
         }
 
         unsafe void IAcquisition.ConfigureAcquisition(long NumRecordsToAcquire, long RecordSize, double SampleRate)
         {
             AttributeTransaction transaction = BeginTransaction();
-            Check(global::Module1.QueueInt64Attribute(&transaction, null, 1250502u, NumRecordsToAcquire));
-            Check(global::Module1.QueueInt64Attribute(&transaction, null, 1250501u, RecordSize));
-            Check(global::Module1.QueueRealAttribute(&transaction, null, 1250503u, SampleRate));
+            Check(NativeMethods.QueueInt64Attribute(&transaction, null, 1250502u, NumRecordsToAcquire));
+            Check(NativeMethods.QueueInt64Attribute(&transaction, null, 1250501u, RecordSize));
+            Check(NativeMethods.QueueRealAttribute(&transaction, null, 1250503u, SampleRate));
             CommitTransaction(&transaction);
         }
 
         unsafe void IAcquisition.Initiate()
         {
-            Check(global::Module1.ArmDigitizer(GetDigitizerApi()));
+            Check(NativeMethods.ArmDigitizer(GetDigitizerApi()));
         }
 
         /// <summary>The buffer size, in elements, that a fetch of this record window needs.</summary>
         unsafe long IAcquisition.QueryMinWaveformMemory(int dataWidth, long numRecords, long offsetWithinRecord, long numPointsPerRecord)
         {
             long size;
-            Check(global::Module1.ReadDigitizerTrigger(GetDigitizerApi(), dataWidth, numRecords, offsetWithinRecord, numPointsPerRecord, &size));
+            Check(NativeMethods.ReadDigitizerTrigger(GetDigitizerApi(), dataWidth, numRecords, offsetWithinRecord, numPointsPerRecord, &size));
             return size;
         }
 
         unsafe void IAcquisition.WaitForAcquisitionComplete(int maxTimeMilliseconds)
         {
-            Check(global::Module1.SelectDigitizer(GetDigitizerApi(), maxTimeMilliseconds));
+            Check(NativeMethods.SelectDigitizer(GetDigitizerApi(), maxTimeMilliseconds));
         }
 
         IAcquisitionStreaming IAcquisition.Streaming { get { return this; } }
@@ -289,7 +289,7 @@ namespace Calvaza.AqMD3.Bridge
         /// <summary>Starts the next acquisition of a triggered sequence (TSR).</summary>
         unsafe void IAcquisitionTSR.Continue()
         {
-            Check(global::Module1.GetDigitizerState(GetDigitizerApi()));
+            Check(NativeMethods.GetDigitizerState(GetDigitizerApi()));
         }
 
         bool IAcquisitionTSR.Enabled
@@ -314,32 +314,32 @@ namespace Calvaza.AqMD3.Bridge
 
         unsafe int IAcquisitionUserControl.ReadControlRegisterInt32(int offset)
         {
-            int value = global::Module1.GetFdkChannel(GetFdkApi(), offset);
+            int value = NativeMethods.GetFdkChannel(GetFdkApi(), offset);
             CheckLastError();
             return value;
         }
 
         unsafe void IAcquisitionUserControl.StartProcessing(UserControlProcessingType processingType)
         {
-            global::Module1.SetFdkMode(GetFdkApi(), (int)processingType);
+            NativeMethods.SetFdkMode(GetFdkApi(), (int)processingType);
             CheckLastError();
         }
 
         unsafe void IAcquisitionUserControl.StartSegmentation()
         {
-            global::Module1.ResetFdk(GetFdkApi());
+            NativeMethods.ResetFdk(GetFdkApi());
             CheckLastError();
         }
 
         unsafe void IAcquisitionUserControl.StopProcessing(UserControlProcessingType processingType)
         {
-            global::Module1.SetFdkChannel(GetFdkApi(), (int)processingType);
+            NativeMethods.SetFdkChannel(GetFdkApi(), (int)processingType);
             CheckLastError();
         }
 
         unsafe void IAcquisitionUserControl.StopSegmentation()
         {
-            global::Module1.CommitFdk(GetFdkApi());
+            NativeMethods.CommitFdk(GetFdkApi());
             CheckLastError();
         }
 
@@ -363,7 +363,7 @@ namespace Calvaza.AqMD3.Bridge
 
         unsafe void IAcquisitionUserControl.WriteControlRegisterInt32(int offset, int __unnamed001)
         {
-            global::Module1.SetFdkLevel(GetFdkApi(), offset, __unnamed001);
+            NativeMethods.SetFdkLevel(GetFdkApi(), offset, __unnamed001);
             CheckLastError();
         }
 
@@ -439,14 +439,14 @@ namespace Calvaza.AqMD3.Bridge
 
         unsafe void ICalibration.Cancel()
         {
-            Check(global::Module1.ClearDigitizer(GetDigitizerApi()));
+            Check(NativeMethods.ClearDigitizer(GetDigitizerApi()));
         }
 
         unsafe void ICalibration.LoadFromFile(string path)
         {
             fixed (byte* file = Utf8(path))
             {
-                Check(global::Module1.SetDigitizerName(GetDigitizerApi(), (sbyte*)file));
+                Check(NativeMethods.SetDigitizerName(GetDigitizerApi(), (sbyte*)file));
             }
         }
 
@@ -454,13 +454,13 @@ namespace Calvaza.AqMD3.Bridge
         {
             fixed (byte* file = Utf8(path))
             {
-                Check(global::Module1.SetDigitizerMode(GetDigitizerApi(), (sbyte*)file));
+                Check(NativeMethods.SetDigitizerMode(GetDigitizerApi(), (sbyte*)file));
             }
         }
 
         unsafe void ICalibration.SelfCalibrate()
         {
-            Check(global::Module1.ReadDigitizerInfo(GetDigitizerApi()));
+            Check(NativeMethods.ReadDigitizerInfo(GetDigitizerApi()));
         }
 
         IDelayControlCollection ICalibration.DelayControls { get { return m_delayControls; } }
@@ -470,7 +470,7 @@ namespace Calvaza.AqMD3.Bridge
             get
             {
                 ushort required;
-                Check(global::Module1.GetDigitizerStatus(GetDigitizerApi(), &required));
+                Check(NativeMethods.GetDigitizerStatus(GetDigitizerApi(), &required));
                 return required != 0;
             }
         }
@@ -519,7 +519,7 @@ namespace Calvaza.AqMD3.Bridge
             long actual, firstValid;
             fixed (int* data = dataArray)
             {
-                Check(global::Module1.ReadMeasurementBuffer(GetInherentApi(), spaceAddress, (ulong)registerAddress, numberOfElements, dataArray.Length, data, &actual, &firstValid));
+                Check(NativeMethods.ReadMeasurementBuffer(GetInherentApi(), spaceAddress, (ulong)registerAddress, numberOfElements, dataArray.Length, data, &actual, &firstValid));
             }
             actualElements = actual;
             firstValidElement = firstValid;
@@ -528,20 +528,20 @@ namespace Calvaza.AqMD3.Bridge
         unsafe int IPrivate.ReadReg32(int spaceAddress, long registerAddress)
         {
             uint value;
-            Check(global::Module1.GetUIntValue(GetInherentApi(), spaceAddress, (ulong)registerAddress, &value));
+            Check(NativeMethods.GetUIntValue(GetInherentApi(), spaceAddress, (ulong)registerAddress, &value));
             return (int)value;
         }
 
         unsafe void IPrivate.WriteReg32(int spaceAddress, long registerAddress, int value)
         {
-            Check(global::Module1.SetUIntValue(GetInherentApi(), spaceAddress, (ulong)registerAddress, (uint)value));
+            Check(NativeMethods.SetUIntValue(GetInherentApi(), spaceAddress, (ulong)registerAddress, (uint)value));
         }
 
         unsafe void IPrivate.WriteBurstInt32(int spaceAddress, long registerAddress, ref int[] dataArray)
         {
             fixed (int* data = dataArray)
             {
-                Check(global::Module1.QueryMeasurement(GetInherentApi(), spaceAddress, (ulong)registerAddress, dataArray.Length, data));
+                Check(NativeMethods.QueryMeasurement(GetInherentApi(), spaceAddress, (ulong)registerAddress, dataArray.Length, data));
             }
         }
 
@@ -566,7 +566,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (byte* text = Utf8(name))
             fixed (short* data = values)
             {
-                Check(global::Module1.GetShortWithStatus(GetInherentApi(), (sbyte*)text, values.Length, data, &actual));
+                Check(NativeMethods.GetShortWithStatus(GetInherentApi(), (sbyte*)text, values.Length, data, &actual));
             }
             Array.Resize(ref values, actual);
         }
@@ -578,7 +578,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (byte* text = Utf8(name))
             fixed (int* data = values)
             {
-                Check(global::Module1.GetIntWithStatus(GetInherentApi(), (sbyte*)text, values.Length, data, &actual));
+                Check(NativeMethods.GetIntWithStatus(GetInherentApi(), (sbyte*)text, values.Length, data, &actual));
             }
             Array.Resize(ref values, actual);
         }
@@ -590,7 +590,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (byte* text = Utf8(name))
             fixed (double* data = values)
             {
-                Check(global::Module1.GetRealWithStatus(GetInherentApi(), (sbyte*)text, values.Length, data, &actual));
+                Check(NativeMethods.GetRealWithStatus(GetInherentApi(), (sbyte*)text, values.Length, data, &actual));
             }
             Array.Resize(ref values, actual);
         }
@@ -600,7 +600,7 @@ namespace Calvaza.AqMD3.Bridge
             int count;
             fixed (byte* text = Utf8(name))
             {
-                Check(global::Module1.GetIntCount(GetInherentApi(), (sbyte*)text, &count));
+                Check(NativeMethods.GetIntCount(GetInherentApi(), (sbyte*)text, &count));
             }
             return count;
         }
@@ -610,7 +610,7 @@ namespace Calvaza.AqMD3.Bridge
             int value;
             fixed (byte* text = Utf8(name))
             {
-                Check(global::Module1.GetIntByName(GetInherentApi(), (sbyte*)text, &value));
+                Check(NativeMethods.GetIntByName(GetInherentApi(), (sbyte*)text, &value));
             }
             return value;
         }
@@ -620,10 +620,10 @@ namespace Calvaza.AqMD3.Bridge
         {
             fixed (byte* text = Utf8(name))
             {
-                int size = global::Module1.SetStringValue(GetInherentApi(), (sbyte*)text, 0, null);
+                int size = NativeMethods.SetStringValue(GetInherentApi(), (sbyte*)text, 0, null);
                 Check(size);
                 sbyte* buffer = stackalloc sbyte[size + 1];
-                Check(global::Module1.SetStringValue(GetInherentApi(), (sbyte*)text, size + 1, buffer));
+                Check(NativeMethods.SetStringValue(GetInherentApi(), (sbyte*)text, size + 1, buffer));
                 return new string(buffer, 0, size, System.Text.Encoding.UTF8);
             }
         }
@@ -633,7 +633,7 @@ namespace Calvaza.AqMD3.Bridge
             ushort value;
             fixed (byte* text = Utf8(name))
             {
-                Check(global::Module1.GetUShortByName(GetInherentApi(), (sbyte*)text, &value));
+                Check(NativeMethods.GetUShortByName(GetInherentApi(), (sbyte*)text, &value));
             }
             return value != 0;
         }
@@ -643,7 +643,7 @@ namespace Calvaza.AqMD3.Bridge
             double value;
             fixed (byte* text = Utf8(name))
             {
-                Check(global::Module1.GetRealByName(GetInherentApi(), (sbyte*)text, &value));
+                Check(NativeMethods.GetRealByName(GetInherentApi(), (sbyte*)text, &value));
             }
             return value;
         }
@@ -653,7 +653,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (byte* text = Utf8(name))
             fixed (short* data = values)
             {
-                Check(global::Module1.GetShortValue(GetInherentApi(), (sbyte*)text, values.Length, data));
+                Check(NativeMethods.GetShortValue(GetInherentApi(), (sbyte*)text, values.Length, data));
             }
         }
 
@@ -662,7 +662,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (byte* text = Utf8(name))
             fixed (int* data = values)
             {
-                Check(global::Module1.GetIntValue(GetInherentApi(), (sbyte*)text, values.Length, data));
+                Check(NativeMethods.GetIntValue(GetInherentApi(), (sbyte*)text, values.Length, data));
             }
         }
 
@@ -671,7 +671,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (byte* text = Utf8(name))
             fixed (double* data = values)
             {
-                Check(global::Module1.GetRealValue(GetInherentApi(), (sbyte*)text, values.Length, data));
+                Check(NativeMethods.GetRealValue(GetInherentApi(), (sbyte*)text, values.Length, data));
             }
         }
 
@@ -679,7 +679,7 @@ namespace Calvaza.AqMD3.Bridge
         {
             fixed (byte* text = Utf8(name))
             {
-                Check(global::Module1.SetUShortValue(GetInherentApi(), (sbyte*)text, (ushort)(value ? 1 : 0)));
+                Check(NativeMethods.SetUShortValue(GetInherentApi(), (sbyte*)text, (ushort)(value ? 1 : 0)));
             }
         }
 
@@ -687,7 +687,7 @@ namespace Calvaza.AqMD3.Bridge
         {
             fixed (byte* text = Utf8(name))
             {
-                Check(global::Module1.SetIntValue(GetInherentApi(), (sbyte*)text, value));
+                Check(NativeMethods.SetIntValue(GetInherentApi(), (sbyte*)text, value));
             }
         }
 
@@ -695,7 +695,7 @@ namespace Calvaza.AqMD3.Bridge
         {
             fixed (byte* text = Utf8(name))
             {
-                Check(global::Module1.SetRealValue(GetInherentApi(), (sbyte*)text, value));
+                Check(NativeMethods.SetRealValue(GetInherentApi(), (sbyte*)text, value));
             }
         }
 
@@ -704,7 +704,7 @@ namespace Calvaza.AqMD3.Bridge
             fixed (byte* text = Utf8(name))
             fixed (byte* data = Utf8(value))
             {
-                Check(global::Module1.ConfigureChannel(GetInherentApi(), (sbyte*)text, (sbyte*)data));
+                Check(NativeMethods.ConfigureChannel(GetInherentApi(), (sbyte*)text, (sbyte*)data));
             }
         }
 
@@ -722,12 +722,12 @@ namespace Calvaza.AqMD3.Bridge
 
         unsafe void IPrivatePrivateDataLock.ArmDataLock()
         {
-            Check(global::Module1.GetDigitizerCount(GetDigitizerApi()));
+            Check(NativeMethods.GetDigitizerCount(GetDigitizerApi()));
         }
 
         unsafe void IPrivatePrivateDataLock.UnlockData()
         {
-            Check(global::Module1.ReadDigitizerErrors(GetDigitizerApi()));
+            Check(NativeMethods.ReadDigitizerErrors(GetDigitizerApi()));
         }
 
         DataLock IPrivatePrivateDataLock.PrivateDataLock
@@ -743,8 +743,8 @@ namespace Calvaza.AqMD3.Bridge
         public unsafe void Configure(ReferenceOscillatorSource source, double frequency)
         {
             AttributeTransaction transaction = BeginTransaction();
-            Check(global::Module1.QueueIntAttribute(&transaction, null, 1250517u, (int)source));
-            Check(global::Module1.QueueRealAttribute(&transaction, null, 1250518u, frequency));
+            Check(NativeMethods.QueueIntAttribute(&transaction, null, 1250517u, (int)source));
+            Check(NativeMethods.QueueRealAttribute(&transaction, null, 1250518u, frequency));
             CommitTransaction(&transaction);
         }
 
@@ -769,9 +769,9 @@ namespace Calvaza.AqMD3.Bridge
         public unsafe void Configure(SampleClockSource source, double frequency, double divider)
         {
             AttributeTransaction transaction = BeginTransaction();
-            Check(global::Module1.QueueIntAttribute(&transaction, null, 1250520u, (int)source));
-            Check(global::Module1.QueueRealAttribute(&transaction, null, 1250521u, frequency));
-            Check(global::Module1.QueueRealAttribute(&transaction, null, 1250523u, divider));
+            Check(NativeMethods.QueueIntAttribute(&transaction, null, 1250520u, (int)source));
+            Check(NativeMethods.QueueRealAttribute(&transaction, null, 1250521u, frequency));
+            Check(NativeMethods.QueueRealAttribute(&transaction, null, 1250523u, divider));
             CommitTransaction(&transaction);
         }
 
@@ -833,8 +833,8 @@ namespace Calvaza.AqMD3.Bridge
         unsafe void ITimeReference.SetTime(double TimeSeconds, double TimeFractional)
         {
             AttributeTransaction transaction = BeginTransaction();
-            Check(global::Module1.QueueRealAttribute(&transaction, null, 1150536u, TimeSeconds));
-            Check(global::Module1.QueueRealAttribute(&transaction, null, 1150537u, TimeFractional));
+            Check(NativeMethods.QueueRealAttribute(&transaction, null, 1150536u, TimeSeconds));
+            Check(NativeMethods.QueueRealAttribute(&transaction, null, 1150537u, TimeFractional));
             CommitTransaction(&transaction);
         }
 
@@ -850,7 +850,7 @@ namespace Calvaza.AqMD3.Bridge
 
         unsafe void ITrigger.SendSoftwareTrigger()
         {
-            Check(global::Module1.StartDigitizer(GetDigitizerApi()));
+            Check(NativeMethods.StartDigitizer(GetDigitizerApi()));
         }
 
         string ITrigger.ActiveSource
@@ -905,7 +905,7 @@ namespace Calvaza.AqMD3.Bridge
 
         unsafe void IUtility.Reset()
         {
-            Check(global::Module1.ResetSession(GetInherentApi()));
+            Check(NativeMethods.ResetSession(GetInherentApi()));
         }
 
         /// <summary>Resets, then applies again the options the session was opened with.</summary>
@@ -913,7 +913,7 @@ namespace Calvaza.AqMD3.Bridge
         {
             fixed (byte* options = Utf8(m_options))
             {
-                Check(global::Module1.InitializeSession(GetInherentApi(), 1, (sbyte*)options));
+                Check(NativeMethods.InitializeSession(GetInherentApi(), 1, (sbyte*)options));
             }
         }
 

@@ -28,7 +28,7 @@ namespace Calvaza.AqMD3.Bridge
         {
             StdLib.BasicString message = default(StdLib.BasicString);
             StdLib.exception error = default(StdLib.exception);
-            global::Module1.ThrowIfFailed(&message, &error, null, 0, null);
+            NativeMethods.ThrowIfFailed(&message, &error, null, 0, null);
             if (error.Status == 0)
             {
                 return;
@@ -58,14 +58,14 @@ namespace Calvaza.AqMD3.Bridge
                 return string.Empty;
             }
             string text = new string(value->Data, 0, (int)value->Length, Encoding.UTF8);
-            global::Module1.FreeBlock(value->Data);
+            NativeMethods.FreeBlock(value->Data);
             value->Data = null;
             return text;
         }
 
         /// <summary>
         /// A native copy of a name, qualified by its parent's full name when there is one; the
-        /// copy is released with Module1.delete.
+        /// copy is released with NativeMethods.delete.
         /// </summary>
         internal static unsafe sbyte* CopyNativeName(API.InherentApi* session, string parentFullName, string name)
         {
@@ -81,7 +81,7 @@ namespace Calvaza.AqMD3.Bridge
                 parent.Length = parentText.Length - 1;
                 queried.Data = (sbyte*)nameData;
                 queried.Length = nameText.Length - 1;
-                if (global::Module1.BuildSessionString(session, &parent, &queried, &output, parentFullName == null ? 0 : 1) == null)
+                if (NativeMethods.BuildSessionString(session, &parent, &queried, &output, parentFullName == null ? 0 : 1) == null)
                 {
                     CheckLastError();
                 }
@@ -104,7 +104,7 @@ namespace Calvaza.AqMD3.Bridge
         /// <summary>Commits the queued writes of a transaction and reports a failed commit.</summary>
         internal static unsafe void CommitTransaction(AttributeTransaction* transaction)
         {
-            global::Module1.CommitAttributeTransaction(transaction);
+            NativeMethods.CommitAttributeTransaction(transaction);
             CheckLastError();
         }
 
@@ -120,42 +120,42 @@ namespace Calvaza.AqMD3.Bridge
         {
             UtilityApi.IviAttrId attributeId = default(UtilityApi.IviAttrId);
             double value;
-            Check(global::Module1.ReadAttribute(GetInherentApi(), InstanceName, *global::Module1.WriteAttributeId(&attributeId, id), &value));
+            Check(NativeMethods.ReadAttribute(GetInherentApi(), InstanceName, *NativeMethods.WriteAttributeId(&attributeId, id), &value));
             return value;
         }
 
         internal unsafe void SetAttributeViReal64(uint id, double value)
         {
             UtilityApi.IviAttrId attributeId = default(UtilityApi.IviAttrId);
-            Check(global::Module1.WriteAttribute(GetInherentApi(), InstanceName, *global::Module1.WriteAttributeId(&attributeId, id), value));
+            Check(NativeMethods.WriteAttribute(GetInherentApi(), InstanceName, *NativeMethods.WriteAttributeId(&attributeId, id), value));
         }
 
         internal unsafe int GetAttributeViInt32(uint id)
         {
             UtilityApi.IviAttrId attributeId = default(UtilityApi.IviAttrId);
             int value;
-            Check(global::Module1.ReadAttribute(GetInherentApi(), InstanceName, *global::Module1.WriteAttributeId(&attributeId, id), &value));
+            Check(NativeMethods.ReadAttribute(GetInherentApi(), InstanceName, *NativeMethods.WriteAttributeId(&attributeId, id), &value));
             return value;
         }
 
         internal unsafe void SetAttributeViInt32(uint id, int value)
         {
             UtilityApi.IviAttrId attributeId = default(UtilityApi.IviAttrId);
-            Check(global::Module1.WriteAttribute(GetInherentApi(), InstanceName, *global::Module1.WriteAttributeId(&attributeId, id), value));
+            Check(NativeMethods.WriteAttribute(GetInherentApi(), InstanceName, *NativeMethods.WriteAttributeId(&attributeId, id), value));
         }
 
         internal unsafe long GetAttributeViInt64(uint id)
         {
             UtilityApi.IviAttrId attributeId = default(UtilityApi.IviAttrId);
             long value;
-            Check(global::Module1.ReadAttribute(GetInherentApi(), InstanceName, *global::Module1.WriteAttributeId(&attributeId, id), &value));
+            Check(NativeMethods.ReadAttribute(GetInherentApi(), InstanceName, *NativeMethods.WriteAttributeId(&attributeId, id), &value));
             return value;
         }
 
         internal unsafe void SetAttributeViInt64(uint id, long value)
         {
             UtilityApi.IviAttrId attributeId = default(UtilityApi.IviAttrId);
-            Check(global::Module1.WriteAttribute(GetInherentApi(), InstanceName, *global::Module1.WriteAttributeId(&attributeId, id), value));
+            Check(NativeMethods.WriteAttribute(GetInherentApi(), InstanceName, *NativeMethods.WriteAttributeId(&attributeId, id), value));
         }
 
         /// <summary>Booleans travel as a 16-bit value, non-zero meaning true.</summary>
@@ -163,21 +163,21 @@ namespace Calvaza.AqMD3.Bridge
         {
             UtilityApi.IviAttrId attributeId = default(UtilityApi.IviAttrId);
             ushort value;
-            Check(global::Module1.ReadAttribute(GetInherentApi(), InstanceName, *global::Module1.WriteAttributeId(&attributeId, id), &value));
+            Check(NativeMethods.ReadAttribute(GetInherentApi(), InstanceName, *NativeMethods.WriteAttributeId(&attributeId, id), &value));
             return value != 0;
         }
 
         internal unsafe void SetAttributeViBoolean(uint id, bool value)
         {
             UtilityApi.IviAttrId attributeId = default(UtilityApi.IviAttrId);
-            Check(global::Module1.WriteAttribute(GetInherentApi(), InstanceName, *global::Module1.WriteAttributeId(&attributeId, id), (ushort)(value ? 1 : 0)));
+            Check(NativeMethods.WriteAttribute(GetInherentApi(), InstanceName, *NativeMethods.WriteAttributeId(&attributeId, id), (ushort)(value ? 1 : 0)));
         }
 
         internal unsafe string GetAttributeString(uint id)
         {
             UtilityApi.IviAttrId attributeId = default(UtilityApi.IviAttrId);
             StdLib.BasicString value = default(StdLib.BasicString);
-            Check(global::Module1.ReadAttribute(GetInherentApi(), InstanceName, *global::Module1.WriteAttributeId(&attributeId, id), &value));
+            Check(NativeMethods.ReadAttribute(GetInherentApi(), InstanceName, *NativeMethods.WriteAttributeId(&attributeId, id), &value));
             return TakeString(&value);
         }
 
@@ -190,7 +190,7 @@ namespace Calvaza.AqMD3.Bridge
                 StdLib.BasicString native = default(StdLib.BasicString);
                 native.Data = (sbyte*)data;
                 native.Length = text.Length - 1;
-                Check(global::Module1.WriteAttribute(GetInherentApi(), InstanceName, *global::Module1.WriteAttributeId(&attributeId, id), &native));
+                Check(NativeMethods.WriteAttribute(GetInherentApi(), InstanceName, *NativeMethods.WriteAttributeId(&attributeId, id), &native));
             }
         }
 

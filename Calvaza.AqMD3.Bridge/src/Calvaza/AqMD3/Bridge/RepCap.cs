@@ -82,12 +82,12 @@ namespace Calvaza.AqMD3.Bridge
             {
                 // The delete call is given 1 as its size argument, whatever the length of the
                 // string.
-                global::Module1.delete((void*)m_pszName, 1ul);
+                NativeMethods.delete((void*)m_pszName, 1ul);
                 m_pszName = (sbyte*)0;
             }
             if (m_pszFullName != (sbyte*)0)
             {
-                global::Module1.delete((void*)m_pszFullName, 1ul);
+                NativeMethods.delete((void*)m_pszFullName, 1ul);
                 m_pszFullName = (sbyte*)0;
             }
         }

@@ -113,7 +113,7 @@ namespace Calvaza.AqMD3.Bridge
             {
                 // The pointer is cleared after it is deleted, so calling Dispose again does not
                 // delete it twice.
-                global::Module1.delete((void*)m_pszParentFullName, 1ul);
+                NativeMethods.delete((void*)m_pszParentFullName, 1ul);
                 m_pszParentFullName = (sbyte*)0;
             }
         }

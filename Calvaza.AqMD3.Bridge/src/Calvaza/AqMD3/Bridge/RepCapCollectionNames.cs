@@ -27,7 +27,7 @@ namespace Calvaza.AqMD3.Bridge
             StdLib.BasicString names = default(StdLib.BasicString);
             fixed (byte* capability = Utf8(m_repCapName))
             {
-                Check(global::Module1.GetRepCapNames(Root.GetInherentApi(), (sbyte*)capability, m_pszParentFullName, &names));
+                Check(NativeMethods.GetRepCapNames(Root.GetInherentApi(), (sbyte*)capability, m_pszParentFullName, &names));
             }
             foreach (string name in TakeString(&names).Split(',', StringSplitOptions.RemoveEmptyEntries))
             {

@@ -4,7 +4,7 @@ using System.Security;
 using Ivi.Digitizer;
 using Ivi.Driver;
 
-internal partial class Module1
+internal partial class NativeMethods
 {
 	// ==========================================================================
 	// attribute access by id

@@ -2,10 +2,10 @@ using System.Runtime.InteropServices;
 using System.Security;
 
 /// <summary>
-/// The members of Module1 that its other part calls but does not declare, and the few entry
+/// The members of NativeMethods that its other part calls but does not declare, and the few entry
 /// points that no declared extern covers. Every extern binds to one native library.
 /// </summary>
-internal partial class Module1
+internal partial class NativeMethods
 {
 	/// <summary>The native driver library; stubs/native builds its stand-in under this name.</summary>
 	internal const string NativeLibrary = "aqmd3native";
