@@ -110,10 +110,7 @@ namespace Calvaza.AqMD3.Bridge
         /// Int32 plus a logic device name, not a UserControlProcessingType.
         /// </summary>
         void WaitForProcessingComplete( string logicDevice,Int32 processingType,Int32 maxTimeMilliseconds);
-        /// <summary>
-        /// The value parameter has no usable name here. Callers must pass it positionally.
-        /// </summary>
-        void WriteControlRegisterInt32( Int32 offset,Int32 __unnamed001);
+        void WriteControlRegisterInt32( Int32 offset,Int32 value);
         UserControlCountersMode CountersMode { get; set; }
         bool IOFixedLatencyEnabled { get; set; }
         UserControlInterSegmentDelayMode InterSegmentDelayMode { get; set; }

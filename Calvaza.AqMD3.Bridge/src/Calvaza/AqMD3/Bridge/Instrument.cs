@@ -361,9 +361,9 @@ namespace Calvaza.AqMD3.Bridge
             }
         }
 
-        unsafe void IAcquisitionUserControl.WriteControlRegisterInt32(int offset, int __unnamed001)
+        unsafe void IAcquisitionUserControl.WriteControlRegisterInt32(int offset, int value)
         {
-            NativeMethods.SetFdkLevel(GetFdkApi(), offset, __unnamed001);
+            NativeMethods.SetFdkLevel(GetFdkApi(), offset, value);
             CheckLastError();
         }
 
