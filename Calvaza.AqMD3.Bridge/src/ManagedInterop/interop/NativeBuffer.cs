@@ -29,12 +29,12 @@ namespace ManagedInterop.interop
         {
             // Both paths hand the same pointer to FreeBlock, and the pointer is not cleared
             // afterwards, so a second Dispose passes it to FreeBlock again.
-            NativeMethods.FreeBlock((void*)_ptr);
+            NativeMethods.FreeBlock(_ptr);
         }
 
         private unsafe void Release()
         {
-            NativeMethods.FreeBlock((void*)_ptr);
+            NativeMethods.FreeBlock(_ptr);
         }
 
         private unsafe sbyte* _ptr;

@@ -117,7 +117,7 @@ namespace Calvaza.AqMD3.Bridge
             if( waveformArray == null || waveformArray.Length == 0)
 			{
                 // Query the acquisition sub API for the minimum size for the waveform buffer
-                waveformArraySize = Root.Acquisition.QueryMinWaveformMemory((int)(sizeof(AqMD3ComplexSampleInt16) * 8), numRecords, offsetWithinRecord, (numPointsPerRecord * 2));
+                waveformArraySize = Root.Acquisition.QueryMinWaveformMemory(sizeof(AqMD3ComplexSampleInt16) * 8, numRecords, offsetWithinRecord, (numPointsPerRecord * 2));
 			    // We need to grow the buffer given by the caller
 			    waveformArray = new AqMD3ComplexSampleInt16[waveformArraySize];
 			}
@@ -138,7 +138,7 @@ namespace Calvaza.AqMD3.Bridge
 			if( waveformArray == null || waveformArray.Length == 0)
 			{
                 // Query the acquisition sub API for the minimum size for the waveform buffer
-                waveformArraySize = Root.Acquisition.QueryMinWaveformMemory((int)(sizeof(AqMD3ComplexSampleInt32) * 8), numRecords, offsetWithinRecord, (numPointsPerRecord * 2));
+                waveformArraySize = Root.Acquisition.QueryMinWaveformMemory(sizeof(AqMD3ComplexSampleInt32) * 8, numRecords, offsetWithinRecord, (numPointsPerRecord * 2));
 			    // We need to grow the buffer given by the caller
 			    waveformArray = new AqMD3ComplexSampleInt32[waveformArraySize];
 			}
@@ -295,16 +295,12 @@ namespace Calvaza.AqMD3.Bridge
         /// </summary>
         internal override void CreateChildRepCaps()
         {
-            LogicDeviceIFDLCollection tempIFDLs;
-            LogicDeviceMemoryBankCollection tempMemoryBanks;
             // IFDLs are created and populated before memory banks; a failure while loading IFDL
             // names leaves m_memoryBanks unset.
-            tempIFDLs = new LogicDeviceIFDLCollection( this.Root, this.FullName );
-            this.m_IFDLs = tempIFDLs;
-            tempIFDLs.GetDynamicRepCapNames();
-            tempMemoryBanks = new LogicDeviceMemoryBankCollection( this.Root, this.FullName );
-            this.m_memoryBanks = tempMemoryBanks;
-            tempMemoryBanks.GetDynamicRepCapNames();
+            this.m_IFDLs = new LogicDeviceIFDLCollection( this.Root, this.FullName );
+            this.m_IFDLs.GetDynamicRepCapNames();
+            this.m_memoryBanks = new LogicDeviceMemoryBankCollection( this.Root, this.FullName );
+            this.m_memoryBanks.GetDynamicRepCapNames();
         }
 
 

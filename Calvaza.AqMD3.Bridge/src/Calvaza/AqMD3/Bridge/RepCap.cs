@@ -20,7 +20,7 @@ namespace Calvaza.AqMD3.Bridge
         /// </summary>
         ~RepCap()
         {
-            ((IDisposable)this).Dispose();
+            Dispose();
         }
 
         /// <summary>Gets the parent instrument.</summary>
@@ -78,17 +78,17 @@ namespace Calvaza.AqMD3.Bridge
         {
             // Each pointer is set to null after it is deleted, so a second release does not delete
             // it again.
-            if (m_pszName != (sbyte*)0)
+            if (m_pszName != null)
             {
                 // The delete call is given 1 as its size argument, whatever the length of the
                 // string.
-                NativeMethods.delete((void*)m_pszName, 1ul);
-                m_pszName = (sbyte*)0;
+                NativeMethods.delete(m_pszName, 1ul);
+                m_pszName = null;
             }
-            if (m_pszFullName != (sbyte*)0)
+            if (m_pszFullName != null)
             {
-                NativeMethods.delete((void*)m_pszFullName, 1ul);
-                m_pszFullName = (sbyte*)0;
+                NativeMethods.delete(m_pszFullName, 1ul);
+                m_pszFullName = null;
             }
         }
 

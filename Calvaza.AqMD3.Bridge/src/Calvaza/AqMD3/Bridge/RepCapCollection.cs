@@ -109,12 +109,12 @@ namespace Calvaza.AqMD3.Bridge
 
         private unsafe void ReleaseParentFullName()
         {
-            if (m_pszParentFullName != (sbyte*)0)
+            if (m_pszParentFullName != null)
             {
                 // The pointer is cleared after it is deleted, so calling Dispose again does not
                 // delete it twice.
-                NativeMethods.delete((void*)m_pszParentFullName, 1ul);
-                m_pszParentFullName = (sbyte*)0;
+                NativeMethods.delete(m_pszParentFullName, 1ul);
+                m_pszParentFullName = null;
             }
         }
 
