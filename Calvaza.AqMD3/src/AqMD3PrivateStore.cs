@@ -42,16 +42,16 @@ namespace Calvaza.AqMD3
         {
             get
             {
-                string o0;
+                string retVal;
                 // The lock serializes access with the rest of the driver session; CheckDisposed
                 // runs inside it so disposal cannot race with the read.
                 using ( AcquireLock() )
                 {
                     this.CheckDisposed();
-                    o0 = this.Name;
+                    retVal = this.Name;
                 }
 
-                return o0;
+                return retVal;
             }
         }
         #endregion
@@ -68,18 +68,18 @@ namespace Calvaza.AqMD3
         {
             get
             {
-                string o0;
+                string retVal;
                 using ( AcquireLock() )
                 {
                     this.CheckDisposed();
-                    o0 = this.Instrument.Private.PrivateStores[ this.PhysicalName ].BarCode;
+                    retVal = this.Instrument.Private.PrivateStores[ this.PhysicalName ].BarCode;
                     // Polling after the read means an instrument error is raised as an exception
                     // even though a value was already fetched; the caller then never sees that
                     // value.
                     this.PollInstrumentErrors();
                 }
 
-                return o0;
+                return retVal;
             }
 
             set
@@ -106,15 +106,15 @@ namespace Calvaza.AqMD3
         {
             get
             {
-                string o0;
+                string retVal;
                 using ( AcquireLock() )
                 {
                     this.CheckDisposed();
-                    o0 = this.Instrument.Private.PrivateStores[ this.PhysicalName ].PartNumber;
+                    retVal = this.Instrument.Private.PrivateStores[ this.PhysicalName ].PartNumber;
                     this.PollInstrumentErrors();
                 }
 
-                return o0;
+                return retVal;
             }
 
             set
@@ -139,15 +139,15 @@ namespace Calvaza.AqMD3
         {
             get
             {
-                string o0;
+                string retVal;
                 using ( AcquireLock() )
                 {
                     this.CheckDisposed();
-                    o0 = this.Instrument.Private.PrivateStores[ this.PhysicalName ].PartNumberRevision;
+                    retVal = this.Instrument.Private.PrivateStores[ this.PhysicalName ].PartNumberRevision;
                     this.PollInstrumentErrors();
                 }
 
-                return o0;
+                return retVal;
             }
 
             set
@@ -172,15 +172,15 @@ namespace Calvaza.AqMD3
         {
             get
             {
-                string o0;
+                string retVal;
                 using ( AcquireLock() )
                 {
                     this.CheckDisposed();
-                    o0 = this.Instrument.Private.PrivateStores[ this.PhysicalName ].SerialNumber;
+                    retVal = this.Instrument.Private.PrivateStores[ this.PhysicalName ].SerialNumber;
                     this.PollInstrumentErrors();
                 }
 
-                return o0;
+                return retVal;
             }
 
             set
@@ -208,15 +208,15 @@ namespace Calvaza.AqMD3
         {
             get
             {
-                string o0;
+                string retVal;
                 using ( AcquireLock() )
                 {
                     this.CheckDisposed();
-                    o0 = this.Instrument.Private.PrivateStores[ this.PhysicalName ].ProductionDate;
+                    retVal = this.Instrument.Private.PrivateStores[ this.PhysicalName ].ProductionDate;
                     this.PollInstrumentErrors();
                 }
 
-                return o0;
+                return retVal;
             }
 
             set
@@ -241,15 +241,15 @@ namespace Calvaza.AqMD3
         {
             get
             {
-                string o0;
+                string retVal;
                 using ( AcquireLock() )
                 {
                     this.CheckDisposed();
-                    o0 = this.Instrument.Private.PrivateStores[ this.PhysicalName ].TestDate;
+                    retVal = this.Instrument.Private.PrivateStores[ this.PhysicalName ].TestDate;
                     this.PollInstrumentErrors();
                 }
 
-                return o0;
+                return retVal;
             }
 
             set

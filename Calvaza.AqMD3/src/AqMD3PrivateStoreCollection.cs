@@ -68,15 +68,15 @@ namespace Calvaza.AqMD3
         [ DriverMethod ]
         IEnumerator<IAqMD3PrivateStore> IEnumerable<IAqMD3PrivateStore>.GetEnumerator()
         {
-            IEnumerator<IAqMD3PrivateStore> o0;
+            IEnumerator<IAqMD3PrivateStore> retVal;
             using ( AcquireLock() )
             {
                 this.CheckDisposed();
-                o0 = this.EnumeratePrivateStores();
+                retVal = this.EnumeratePrivateStores();
                 this.PollInstrumentErrors();
             }
 
-            return o0;
+            return retVal;
         }
         #endregion
 
@@ -86,14 +86,14 @@ namespace Calvaza.AqMD3
         {
             get
             {
-                IAqMD3PrivateStore o0;
+                IAqMD3PrivateStore retVal;
                 using ( AcquireLock() )
                 {
                     this.CheckDisposed();
-                    o0 = this[ name ];
+                    retVal = this[ name ];
                 }
 
-                return o0;
+                return retVal;
             }
         }
 
@@ -102,14 +102,14 @@ namespace Calvaza.AqMD3
         {
             get
             {
-                int o0;
+                int retVal;
                 using ( AcquireLock() )
                 {
                     this.CheckDisposed();
-                    o0 = this.Count;
+                    retVal = this.Count;
                 }
 
-                return o0;
+                return retVal;
             }
         }
         #endregion
@@ -124,14 +124,14 @@ namespace Calvaza.AqMD3
         {
             get
             {
-                IAqMD3PrivateStoresEepromModuleGeneration o0;
+                IAqMD3PrivateStoresEepromModuleGeneration retVal;
                 using ( AcquireLock() )
                 {
                     this.CheckDisposed();
-                    o0 = this;
+                    retVal = this;
                 }
 
-                return o0;
+                return retVal;
             }
         }
         #endregion
@@ -147,15 +147,15 @@ namespace Calvaza.AqMD3
         {
             get
             {
-                string o0;
+                string retVal;
                 using ( AcquireLock() )
                 {
                     this.CheckDisposed();
-                    o0 = this.Instrument.Private.PrivateStores.EepromModuleGeneration.SerialNumber;
+                    retVal = this.Instrument.Private.PrivateStores.EepromModuleGeneration.SerialNumber;
                     this.PollInstrumentErrors();
                 }
 
-                return o0;
+                return retVal;
             }
 
             set
@@ -180,15 +180,15 @@ namespace Calvaza.AqMD3
         {
             get
             {
-                string o0;
+                string retVal;
                 using ( AcquireLock() )
                 {
                     this.CheckDisposed();
-                    o0 = this.Instrument.Private.PrivateStores.EepromModuleGeneration.Options;
+                    retVal = this.Instrument.Private.PrivateStores.EepromModuleGeneration.Options;
                     this.PollInstrumentErrors();
                 }
 
-                return o0;
+                return retVal;
             }
 
             set
