@@ -457,11 +457,11 @@ namespace Calvaza.AqMD3
                 // Only a collection of this driver's own concrete type can be filled, because the
                 // fetch writes into its DataBuffer and calls its waveform setters. A
                 // caller-supplied implementation of the interface fails here.
-                AqMD3DDCWaveformCollection<AqMD3ComplexSampleInt16> ivibWaveforms = waveforms as AqMD3DDCWaveformCollection<AqMD3ComplexSampleInt16>;
+                AqMD3DDCWaveformCollection<AqMD3ComplexSampleInt16> typedWaveforms = waveforms as AqMD3DDCWaveformCollection<AqMD3ComplexSampleInt16>;
                 // Both tests must pass: the collection must carry the identity marker and also
                 // cast to the concrete generic type. Either one failing gives the same
                 // not-supported error.
-                if (!(waveforms is IAqMD3WaveformCollectionIdentity) || ivibWaveforms == null)
+                if (!(waveforms is IAqMD3WaveformCollectionIdentity) || typedWaveforms == null)
 				{
 					throw ErrorService.OperationNotSupported(
 																	"Waveform collection not supported (not made through AqMD3).",
@@ -501,7 +501,7 @@ namespace Calvaza.AqMD3
 				}
 
 				// Pass existing buffer to pull samples into
-				dataBuffer = ivibWaveforms.DataBuffer;
+				dataBuffer = typedWaveforms.DataBuffer;
 				// Every output array comes back from this call. The loop below indexes each of
 				// them up to actualRecords, so each must have at least that many entries.
 				Instrument.DDCCores[ PhysicalName].FetchMultiRecordWaveformInt16(	
@@ -525,13 +525,13 @@ namespace Calvaza.AqMD3
 				// The count is reset before the loop, so a reused collection does not keep a count
 				// from an earlier, larger fetch. It goes up one record at a time, so if a record
 				// throws part way, the count covers only the records already configured.
-				ivibWaveforms.ValidWaveformCount = 0;
+				typedWaveforms.ValidWaveformCount = 0;
 				// Only actualRecords are configured, which may be fewer than requested. Waveforms
 				// past that index keep whatever they held before and are excluded by
 				// ValidWaveformCount.
 				for (int i = 0; i < actualRecords; i++)
 				{
-					AqMD3DDCWaveform<AqMD3ComplexSampleInt16> curWaveform = ivibWaveforms.GetWaveformAt(i);
+					AqMD3DDCWaveform<AqMD3ComplexSampleInt16> curWaveform = typedWaveforms.GetWaveformAt(i);
 					// The valid range comes from the instrument per record. Readers of the
 					// waveform should use this range rather than the buffer start or capacity.
 					curWaveform.SetValidDataRange(firstValidPointPerRecord[i], actualPointsPerRecord[i]);
@@ -541,21 +541,18 @@ namespace Calvaza.AqMD3
 					curWaveform.Configure(new PrecisionTimeSpan((decimal)initialXOffset[i]), PrecisionTimeSpan.FromSeconds(xIncrement), Root.CreateAbsoluteTriggerTime(initialXTimeSeconds[i], initialXTimeFraction[i], initialXOffset[i]));
 					// Flags are copied per record as the instrument reports them.
 					curWaveform.Flags = flags[i];
-					ivibWaveforms.ValidWaveformCount++;
+					typedWaveforms.ValidWaveformCount++;
 				}
 				// Scale and offset are shared by every waveform in the collection and are set once
 				// after the loop. They describe the whole fetch, not one record.
-				ivibWaveforms.Scale = scale;
-				ivibWaveforms.Offset = offset;
-				
-				// Set up output waveform collection 
-				IAqMD3DDCWaveformCollection<AqMD3ComplexSampleInt16> ivibWaveformsOut = ivibWaveforms;
+				typedWaveforms.Scale = scale;
+				typedWaveforms.Offset = offset;
 				
 				// Instrument errors are polled only after the collection is fully updated. An
 				// error raised here still leaves the collection filled.
 				PollInstrumentErrors();
 								
-				return ivibWaveformsOut;
+				return typedWaveforms;
 
             }
 		}
@@ -605,8 +602,8 @@ namespace Calvaza.AqMD3
 				{
                     waveforms = Root.Acquisition.CreateDDCWaveformCollectionComplexSampleInt32(numberOfRecords, numberOfPointsPerRecord);
 				}
-                AqMD3DDCWaveformCollection<AqMD3ComplexSampleInt32> ivibWaveforms = waveforms as AqMD3DDCWaveformCollection<AqMD3ComplexSampleInt32>;
-                if (!(waveforms is IAqMD3WaveformCollectionIdentity) || ivibWaveforms == null)
+                AqMD3DDCWaveformCollection<AqMD3ComplexSampleInt32> typedWaveforms = waveforms as AqMD3DDCWaveformCollection<AqMD3ComplexSampleInt32>;
+                if (!(waveforms is IAqMD3WaveformCollectionIdentity) || typedWaveforms == null)
 				{
 					throw ErrorService.OperationNotSupported(
 																	"Waveform collection not supported (not made through AqMD3).",
@@ -639,7 +636,7 @@ namespace Calvaza.AqMD3
 				}
 
 				// Pass existing buffer to pull samples into
-				dataBuffer = ivibWaveforms.DataBuffer;
+				dataBuffer = typedWaveforms.DataBuffer;
 				Instrument.DDCCores[ PhysicalName].FetchMultiRecordWaveformInt32(	
 							firstRecord, 			// firstRecord
 							numberOfRecords, 			// numberOfRecords
@@ -658,26 +655,23 @@ namespace Calvaza.AqMD3
 							out	flags 			// flags
 						);
 
-				// This is the same object as ivibWaveforms, reached through the interface. The
+				// This is the same object as typedWaveforms, reached through the interface. The
 				// reset has the same effect as in the other fetch methods.
 				waveforms.ValidWaveformCount = 0;
 				for (int i = 0; i < actualRecords; i++)
 				{
-					AqMD3DDCWaveform<AqMD3ComplexSampleInt32> curWaveform = ivibWaveforms.GetWaveformAt(i);
+					AqMD3DDCWaveform<AqMD3ComplexSampleInt32> curWaveform = typedWaveforms.GetWaveformAt(i);
 					curWaveform.SetValidDataRange(firstValidPointPerRecord[i], actualPointsPerRecord[i]);
 					curWaveform.Configure(new PrecisionTimeSpan((decimal)initialXOffset[i]), PrecisionTimeSpan.FromSeconds(xIncrement), Root.CreateAbsoluteTriggerTime(initialXTimeSeconds[i], initialXTimeFraction[i], initialXOffset[i]));
 					curWaveform.Flags = flags[i];
-					ivibWaveforms.ValidWaveformCount++;
+					typedWaveforms.ValidWaveformCount++;
 				}
-				ivibWaveforms.Scale = scale;
-				ivibWaveforms.Offset = offset;
-				
-				// Set up output waveform collection 
-				IAqMD3DDCWaveformCollection<AqMD3ComplexSampleInt32> ivibWaveformsOut = ivibWaveforms;
+				typedWaveforms.Scale = scale;
+				typedWaveforms.Offset = offset;
 				
 				PollInstrumentErrors();
 								
-				return ivibWaveformsOut;
+				return typedWaveforms;
 
             }
 		}
@@ -734,8 +728,8 @@ namespace Calvaza.AqMD3
                     // size.
                     waveforms = Root.Acquisition.CreateDDCRawWaveformCollectionInt16(numberOfRecords, numberOfPointsPerRecord*2);
 				}
-                AqMD3DDCRawWaveformCollection<short> ivibWaveforms = waveforms as AqMD3DDCRawWaveformCollection<short>;
-                if (!(waveforms is IAqMD3WaveformCollectionIdentity) || ivibWaveforms == null)
+                AqMD3DDCRawWaveformCollection<short> typedWaveforms = waveforms as AqMD3DDCRawWaveformCollection<short>;
+                if (!(waveforms is IAqMD3WaveformCollectionIdentity) || typedWaveforms == null)
 				{
 					throw ErrorService.OperationNotSupported(
 																	"Waveform collection not supported (not made through AqMD3).",
@@ -768,7 +762,7 @@ namespace Calvaza.AqMD3
 				}
 
 				// Pass existing buffer to pull samples into
-				dataBuffer = ivibWaveforms.DataBuffer;
+				dataBuffer = typedWaveforms.DataBuffer;
 				Instrument.DDCCores[ PhysicalName].FetchMultiRecordRawWaveformInt16(	
 							firstRecord, 			// firstRecord
 							numberOfRecords, 			// numberOfRecords
@@ -788,24 +782,21 @@ namespace Calvaza.AqMD3
 						);
 
 				// The reset and count work as in the complex fetch.
-				ivibWaveforms.ValidWaveformCount = 0;
+				typedWaveforms.ValidWaveformCount = 0;
 				for (int i = 0; i < actualRecords; i++)
 				{
-					AqMD3DDCRawWaveform<short> curWaveform = ivibWaveforms.GetWaveformAt(i);
+					AqMD3DDCRawWaveform<short> curWaveform = typedWaveforms.GetWaveformAt(i);
 					curWaveform.SetValidDataRange(firstValidPointPerRecord[i], actualPointsPerRecord[i]);
 					curWaveform.Configure(new PrecisionTimeSpan((decimal)initialXOffset[i]), PrecisionTimeSpan.FromSeconds(xIncrement), Root.CreateAbsoluteTriggerTime(initialXTimeSeconds[i], initialXTimeFraction[i], initialXOffset[i]));
 					curWaveform.Flags = flags[i];
-					ivibWaveforms.ValidWaveformCount++;
+					typedWaveforms.ValidWaveformCount++;
 				}
-				ivibWaveforms.Scale = scale;
-				ivibWaveforms.Offset = offset;
-				
-				// Set up output waveform collection 
-				IAqMD3DDCRawWaveformCollection<short> ivibWaveformsOut = ivibWaveforms;
+				typedWaveforms.Scale = scale;
+				typedWaveforms.Offset = offset;
 				
 				PollInstrumentErrors();
 								
-				return ivibWaveformsOut;
+				return typedWaveforms;
 
             }
 		}
@@ -858,8 +849,8 @@ namespace Calvaza.AqMD3
                     // values.
                     waveforms = Root.Acquisition.CreateDDCRawWaveformCollectionInt32(numberOfRecords, numberOfPointsPerRecord*2);
 				}
-                AqMD3DDCRawWaveformCollection<int> ivibWaveforms = waveforms as AqMD3DDCRawWaveformCollection<int>;
-                if (!(waveforms is IAqMD3WaveformCollectionIdentity) || ivibWaveforms == null)
+                AqMD3DDCRawWaveformCollection<int> typedWaveforms = waveforms as AqMD3DDCRawWaveformCollection<int>;
+                if (!(waveforms is IAqMD3WaveformCollectionIdentity) || typedWaveforms == null)
 				{
 					throw ErrorService.OperationNotSupported(
 																	"Waveform collection not supported (not made through AqMD3).",
@@ -890,7 +881,7 @@ namespace Calvaza.AqMD3
 				}
 
 				// Pass existing buffer to pull samples into
-				dataBuffer = ivibWaveforms.DataBuffer;
+				dataBuffer = typedWaveforms.DataBuffer;
 				Instrument.DDCCores[ PhysicalName].FetchMultiRecordRawWaveformInt32(	
 							firstRecord, 			// firstRecord
 							numberOfRecords, 			// numberOfRecords
@@ -910,25 +901,22 @@ namespace Calvaza.AqMD3
 						);
 
 				// Waveforms past actualRecords are left out of the valid count.
-				ivibWaveforms.ValidWaveformCount = 0;
+				typedWaveforms.ValidWaveformCount = 0;
 				for (int i = 0; i < actualRecords; i++)
 				{
-					AqMD3DDCRawWaveform<int> curWaveform = ivibWaveforms.GetWaveformAt(i);
+					AqMD3DDCRawWaveform<int> curWaveform = typedWaveforms.GetWaveformAt(i);
 					curWaveform.SetValidDataRange(firstValidPointPerRecord[i], actualPointsPerRecord[i]);
 					curWaveform.Configure(new PrecisionTimeSpan((decimal)initialXOffset[i]), PrecisionTimeSpan.FromSeconds(xIncrement), Root.CreateAbsoluteTriggerTime(initialXTimeSeconds[i], initialXTimeFraction[i], initialXOffset[i]));
 					curWaveform.Flags = flags[i];
-					ivibWaveforms.ValidWaveformCount++;
+					typedWaveforms.ValidWaveformCount++;
 				}
 				// Scale and offset apply to all raw waveforms of the fetch at once.
-				ivibWaveforms.Scale = scale;
-				ivibWaveforms.Offset = offset;
-				
-				// Set up output waveform collection 
-				IAqMD3DDCRawWaveformCollection<int> ivibWaveformsOut = ivibWaveforms;
+				typedWaveforms.Scale = scale;
+				typedWaveforms.Offset = offset;
 				
 				PollInstrumentErrors();
 								
-				return ivibWaveformsOut;
+				return typedWaveforms;
 
             }
 		}
