@@ -243,11 +243,11 @@ namespace Calvaza.AqMD3
 				}
 				// The identity check above is what lets this cast be relied on to produce the
 				// driver's own buffer type.
-				AqMD3DataElements<Int32> elements2 = elements as AqMD3DataElements<Int32>;
+				AqMD3DataElements<Int32> dataElements = elements as AqMD3DataElements<Int32>;
 				// The instrument fills the buffer in place and sets ActualElements and
 				// FirstValidElement, so readers must start at FirstValidElement rather than index
 				// zero.
-				this.Instrument.LogicDevices[this.PhysicalName].ReadIndirectInt32( id, startAddress, numElements, ref elements2.DataBuffer, out elements2.ActualElements, out elements2.FirstValidElement );
+				this.Instrument.LogicDevices[this.PhysicalName].ReadIndirectInt32( id, startAddress, numElements, ref dataElements.DataBuffer, out dataElements.ActualElements, out dataElements.FirstValidElement );
 				this.PollInstrumentErrors();
 				return elements;
 			}
