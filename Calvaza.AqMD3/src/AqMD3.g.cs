@@ -72,9 +72,9 @@ namespace Calvaza.AqMD3
         public void PutElements(long index, ArraySegment<T> segment)
         {
             long items = Math.Min(segment.Count, this.Capacity - index);
-            Array.Copy(segment.Array, (long)segment.Offset,
+            Array.Copy(segment.Array, segment.Offset,
             this.m_dataBuffer, index + this.m_firstSampleIndex, items);
-            this.m_validPointCount = (int)Math.Max(items + index, (long)this.m_validPointCount);
+            this.m_validPointCount = (int)Math.Max(items + index, this.m_validPointCount);
         }
 
         public long FirstValidPoint
