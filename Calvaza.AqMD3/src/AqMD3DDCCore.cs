@@ -101,7 +101,7 @@ namespace Calvaza.AqMD3
 					    // With nothing cached yet the result is 0, matching the attribute default
 					    // of "0". The cached object is unboxed straight to double, so it must have
 					    // been stored as a double.
-					    double ret = (GetCacheValue(out cacheValue))?(double)cacheValue:Convert.ToDouble("0");
+					    double ret = (GetCacheValue(out cacheValue))?(double)cacheValue:0.0;
 
                         PollInstrumentErrors();
                         return ret;
@@ -235,7 +235,7 @@ namespace Calvaza.AqMD3
 					    object cacheValue = null;
 					    // The cached object must be a boxed long for this unbox to succeed. Values
 					    // stored by the setter satisfy that.
-					    long ret = (GetCacheValue(out cacheValue))?(long)cacheValue:Convert.ToInt64("0");
+					    long ret = (GetCacheValue(out cacheValue))?(long)cacheValue:0L;
 
                         PollInstrumentErrors();
                         return ret;
@@ -297,7 +297,7 @@ namespace Calvaza.AqMD3
 					    object cacheValue = null;
 					    // As with the denominator, a missing cache entry gives 0 and a present one
 					    // must be a boxed long.
-					    long ret = (GetCacheValue(out cacheValue))?(long)cacheValue:Convert.ToInt64("0");
+					    long ret = (GetCacheValue(out cacheValue))?(long)cacheValue:0L;
 
                         PollInstrumentErrors();
                         return ret;
@@ -359,7 +359,7 @@ namespace Calvaza.AqMD3
 					    object cacheValue = null;
 					    // The initial phase simulates like the centre frequency, defaulting to 0
 					    // until a value is set.
-					    double ret = (GetCacheValue(out cacheValue))?(double)cacheValue:Convert.ToDouble("0");
+					    double ret = (GetCacheValue(out cacheValue))?(double)cacheValue:0.0;
 
                         PollInstrumentErrors();
                         return ret;
